@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+namespace JalriTec
+{
+	
+	public class RayHitComparer : IComparer
+	{
+		
+		public RayHitComparer()
+		{
+			
+		}
+		
+		#region IComparer implementation
+		
+		/// <summary>
+		/// Orders hits by ascending distance, nearest first; both arguments must be boxed
+		/// RaycastHit.
+		/// </summary>
+		public int Compare (object x, object y)
+		{
+			RaycastHit hit1 = (RaycastHit)x;
+			float dl = hit1.distance;
+			RaycastHit hit2 = (RaycastHit)y;
+			
+			return dl.CompareTo(hit2.distance);
+		}
+		
+		#endregion		
+	}
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+using JalriTec;
+
+public class PlayerThrowKnife : MonoBehaviour {
+
+    public GameObject smoke;
+
+    public ConstantForce rocketConstant;
+
+    public GameObject ignoreCollision;
+
+    public float bulletSpeed;
+
+    public float damage;
+    public float ammoCount; 
+    
+    private ConstantForce GernadePrefab;
+    private KnifeController bullet;
+
+    public bool OverrideDamage;
+
+    private float gunReload;
+
+    public AudioSource firingSound;
+
+    public PlayerControl playerControl;
+      
+
+    public float gunFireRate = 0.07f; 
+  
+	void Start () {
+		
+	}
+
+    public void Delay()
+    {
+        Constants.isGunStraight = true;
+    }
+    public void GunStraight()
+    {
+        Constants.isGunStraight = true;
+    }
+    public void ThrowKnife()
+    {
+       
+            GernadePrefab = (ConstantForce)Instantiate(rocketConstant, transform.position, transform.rotation);
+            GernadePrefab.relativeForce = new Vector3(0, 0, bulletSpeed);
+            // Converts the yaw to radians using 3.14 for pi; sin gives the x part and cos the z
+            // part of the forward direction.
+            float z = Mathf.Sin(transform.rotation.eulerAngles.y * 3.14f / 180);
+            float x1 = Mathf.Cos(transform.rotation.eulerAngles.y * 3.14f / 180);
+
+        if (playerControl.knifeTarget != null)
+        {
+            // A homing throw is slow (1) so the follow camera can track it; a free throw goes at
+            // 10.
+            bulletSpeed = 1f;
+        }
+        else
+        {
+            bulletSpeed = 10;
+        }
+        // Speed is set after the force was built from the old bulletSpeed, so relativeForce uses
+        // the previous call's value.
+        GernadePrefab.GetComponent<Rigidbody>().velocity = new Vector3(z * bulletSpeed, 0, x1 * bulletSpeed);
+
+            bullet = GernadePrefab.gameObject.GetComponent<KnifeController>();
+            bullet.damage = damage;
+       
+
+    }
+}
