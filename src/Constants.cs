@@ -10,6 +10,15 @@ public class Constants
 
     public const string INAPP_CURRENCY = "USD";
 
+    public const string TANK3D_TAG_PLAYER = "Player";
+
+    public enum GAME_MODE { NORMAL, SURVIVAL, FIGHTING, ESCAPE, RIOT }
+
+    public static GAME_MODE SelectedGameMode = GAME_MODE.NORMAL;
+
+    // The level chosen on the level screen.
+    public static int Selected_Level = 1;
+
     // PlayerPrefs key of the selected gun's rate.
     public static string currentSelectedGunRate = "AirGunRate1";
 
