@@ -12,6 +12,7 @@ static class Program
     static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>
     {
         { "menu", Scenes.Menu },
+        { "ads", Scenes.Ads },
     };
 
     static void Main(string[] args)

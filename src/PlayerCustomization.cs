@@ -72,7 +72,7 @@ public class PlayerCustomization : MonoBehaviour
     {
         SingeltonBase<GAManager>.Instance.LogDesignEvent("SplashStart:MainMenuScreen:PlayerCustomization:Start");
 		backGround.SetActive (true);
-        SingeltonBase<TGBTapdaqHandler>.Instance.CloseMenuAd();
+        SingeltonBase<NORRELIATapdaqHandler>.Instance.CloseMenuAd();
         PlayButton.SetActive(false);
         topBar.SetActive(false);
         MainMenuEffect.SetActive(false);
