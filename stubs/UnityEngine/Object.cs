@@ -61,7 +61,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!engine && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                    if (f.IsNotSerialized || Behaviour.IsLifecycleField(f)) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || Behaviour.IsLifecycleField(f)) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map, engine));
                 }
             }
