@@ -11,6 +11,9 @@ public class Constants
     public const string INAPP_CURRENCY = "USD";
 
     public const string TANK3D_TAG_PLAYER = "Player";
+    public const string TANK3D_TAG_HAMMER = "Hammer";
+    public const string TANK3D_TAG_ROD = "Rod";
+    public const string TANK3D_TAG_Wrench = "Wrench";
 
     public enum GAME_MODE { NORMAL, SURVIVAL, FIGHTING, ESCAPE, RIOT }
 
