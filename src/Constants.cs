@@ -27,4 +27,36 @@ public class Constants
     {
         return PreferenceManager.getXP();
     }
+
+    // Level setup: a fighting level's kill target, the escape level's final room, and flags the
+    // gameplay scripts reset at each level's start.
+    public static bool mustKillEnemies;
+    public static int totalEnemies;
+    public static int finalroom;
+    public static bool ColorChangedVariable;
+    public static bool InDoorCollider;
+    public static int FileCutRemains;
+    public static bool onBat;
+    public static int SelectedCamAngle;
+
+    public const string TAG_PLAYER_POSITION = "PlayerPosition";
+
+    // Breaks the text into lines of at most width characters, at spaces.
+    public static string ResolveTextSize(string text, int width)
+    {
+        string result = "", line = "";
+        foreach (string word in text.Split(' '))
+        {
+            if (line.Length > 0 && line.Length + 1 + word.Length > width)
+            {
+                result += line + "\n";
+                line = word;
+            }
+            else
+            {
+                line += (line.Length > 0 ? " " : "") + word;
+            }
+        }
+        return result + line;
+    }
 }

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Receives the guard's attack animation events: at the hit, the weapon's damage goes to the
+/// guard's target.
+/// </summary>
+public class AttackAnimationEventReciever : MonoBehaviour
+{
+    public Weapon weapon;
+
+    // Animation event of the attack clip, when the blow lands.
+    void AttackHit()
+    {
+        GameObject target = GetComponent<AIController>().target;
+        if (target != null)
+        {
+            Hit(target);
+        }
+    }
+
+    void Hit(GameObject target)
+    {
+        HealthController targetHealth = target.GetComponent<HealthController>();
+        if (targetHealth != null)
+        {
+            targetHealth.health -= weapon.hitDamage;
+        }
+    }
+}
