@@ -12,11 +12,15 @@ static class Program
     static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>
     {
         { "menu", Scenes.Menu },
+        { "fightingGameMode", Scenes.FightingGameMode },
+        { "office environment", Scenes.OfficeEnvironment },
     };
 
     static void Main(string[] args)
     {
         Host.LevelLoader = Load;
+        if (args.Length > 1) Scenes.DevLevel = int.Parse(args[1]);
+        if (args.Length > 2) Constants.SelectedGameMode = Enum.Parse<Constants.GAME_MODE>(args[2]);
         Load(args.Length > 0 ? args[0] : "menu");
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -46,6 +50,7 @@ static class Program
             case "collide": Host.Collide(Find(w[1]), Find(w[2])); Host.Step(); return;
             case "trigger": Host.Trigger(Find(w[1]), Find(w[2])); Host.Step(); return;
             case "show": Show(); return;
+            case "inspect": Inspect(w[1], w.Skip(2)); return;
         }
         GameObject target = Find(w[0]);
         if (target == null) { Console.WriteLine("No object " + w[0]); return; }
@@ -77,6 +82,27 @@ static class Program
     {
         GameObject[] all = Host.Scene.Where(g => g.name == name).ToArray();
         return all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
+    }
+
+    // Like the editor's inspector: each component's public fields and the named Animator parameters, or a
+    // class's static fields.
+    static void Inspect(string name, IEnumerable<string> parameters)
+    {
+        Type type = typeof(Constants).Assembly.GetType(name);
+        if (type != null) Console.WriteLine(name + " " + string.Join(" ", type.GetFields(BindingFlags.Static | BindingFlags.Public).Select(f => f.Name + "=" + Text(f.GetValue(null)))));
+        foreach (GameObject g in Host.Scene.Where(g => g.name == name))
+            foreach (Component c in g.GetComponents<Component>().Where(c => !(c is Transform)))
+            {
+                var fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Select(f => f.Name + "=" + Text(f.GetValue(c)));
+                if (c is Animator) fields = parameters.Select(p => p + "=" + ((Animator)c).GetBool(p));
+                Console.WriteLine(name + " " + c.GetType().Name + " " + string.Join(" ", fields));
+            }
+    }
+
+    static string Text(object v)
+    {
+        if (v is Array a) return "[" + string.Join(", ", a.Cast<object>().Select(Text)) + "]";
+        return v is UnityEngine.Object o && o ? (o is Component ? ((Component)o).name + " " + ((Component)o).transform.position : o.name) : v + "";
     }
 
     static void Show()

@@ -30,10 +30,11 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        Dictionary<int, float> floats = new Dictionary<int, float>();
-        Dictionary<int, bool> bools = new Dictionary<int, bool>();
-        Dictionary<int, int> ints = new Dictionary<int, int>();
-        HashSet<int> triggers = new HashSet<int>();
+        // Parameters are runtime state: an instantiated copy starts with its own, unset.
+        [System.NonSerialized] Dictionary<int, float> floats = new Dictionary<int, float>();
+        [System.NonSerialized] Dictionary<int, bool> bools = new Dictionary<int, bool>();
+        [System.NonSerialized] Dictionary<int, int> ints = new Dictionary<int, int>();
+        [System.NonSerialized] HashSet<int> triggers = new HashSet<int>();
         int state;
         float stateStart;
         /// <summary>The states the controller holds (none listed: every state is taken to exist).</summary>
