@@ -84,8 +84,8 @@ static class Program
         return all.FirstOrDefault(g => g.activeInHierarchy) ?? all.FirstOrDefault();
     }
 
-    // Like the editor's inspector: each component's public fields and the named Animator parameters, or a
-    // class's static fields.
+    // Like the editor's inspector: each component, enabled or not, with its public fields (an Animator: the named
+    // bool parameters), or a class's static fields.
     static void Inspect(string name, IEnumerable<string> parameters)
     {
         Type type = typeof(Constants).Assembly.GetType(name);
@@ -95,6 +95,7 @@ static class Program
             {
                 var fields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Select(f => f.Name + "=" + Text(f.GetValue(c)));
                 if (c is Animator) fields = parameters.Select(p => p + "=" + ((Animator)c).GetBool(p));
+                if (c is Behaviour) fields = fields.Prepend("enabled=" + ((Behaviour)c).enabled);
                 Console.WriteLine(name + " " + c.GetType().Name + " " + string.Join(" ", fields));
             }
     }
