@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -18,6 +19,29 @@ public class Constants
 
     // The level chosen on the level screen.
     public static int Selected_Level = 1;
+
+    // The player's XP level, read when the menu starts.
+    public static int level = 1;
+
+    // Set when the player leaves a level through Next: the menu then goes straight into play.
+    public static bool OnNextPressed = false;
+
+    public enum Android_Scene { MENU, GAMEPLAY }
+
+    public static Android_Scene Current_Scene = Android_Scene.MENU;
+
+    // The analytics flow that leads to the IAP screen, prefixed to its purchase events.
+    public static string IAPEventFlowString = "";
+
+    // Store price of each in-app product, by product id.
+    public static Dictionary<string, string> InApp_PriceList = new Dictionary<string, string>();
+
+    // Clears the mode and level chosen in the last visit, as the menu starts.
+    public static void reset()
+    {
+        SelectedGameMode = GAME_MODE.NORMAL;
+        Selected_Level = 1;
+    }
 
     // PlayerPrefs key of the selected gun's rate.
     public static string currentSelectedGunRate = "AirGunRate1";

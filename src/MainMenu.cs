@@ -156,7 +156,7 @@ public class MainMenu : MonoBehaviour
 		int totalXP=1;
 		// The bar width is the XP fraction, e.g. 30 of 120 gives an x scale of 0.25. The float
 		// casts prevent integer division, which would give 0 for any partial level.
-		int level = PreferenceManager.getXP_LEVEL(out remainingXP,out totalXP);
+		int level = PreferenceManager.getXP_LEVEL(ref remainingXP,ref totalXP);
 		levelNumber.text = level.ToString();
 		levelBar.localScale = new Vector3(((float)remainingXP / (float)totalXP),1,1);
 		InAppHandler.initialize();
