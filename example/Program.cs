@@ -18,6 +18,7 @@ static class Program
     static void Main(string[] args)
     {
         Host.LevelLoader = Load;
+        ServerCallHandler.ServerAddress = GameServer.Start(GameServer.FreePort());
         Load(args.Length > 0 ? args[0] : "menu");
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -86,7 +87,7 @@ static class Program
         {
             string text = g.GetComponent<TextMesh>() != null ? g.GetComponent<TextMesh>().text
                 : g.GetComponent<UnityEngine.UI.Text>() != null ? g.GetComponent<UnityEngine.UI.Text>().text : null;
-            Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " " + g.transform.position + " rot " + g.transform.eulerAngles + (text != null ? " \"" + text + "\"" : ""));
+            Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " " + g.transform.position + " rot " + g.transform.eulerAngles + (g.transform.localScale != Vector3.one ? " scale " + g.transform.localScale : "") + (text != null ? " \"" + text + "\"" : ""));
         }
     }
 }

@@ -28,5 +28,6 @@ static partial class Scenes
         zoom.zoomOut = new Vector3(0, 0, -3);
 
         Make("Knife").AddComponent<RotateKnike>().rotateSpeed = 5f;
+        MenuScreens(cam);
     }
 }

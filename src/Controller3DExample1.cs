@@ -16,8 +16,7 @@ public class Controller3DExample1 : MonoBehaviour
 
     void Update()
     {
-        EnterExitDoor door = GetComponentInChildren<EnterExitDoor>();
-        if (door == null || !door.overrideMovement)
+        if (!GetComponentInChildren<EnterExitDoor>().overrideMovement)
         {
             transform.localPosition = Vector3.MoveTowards(transform.localPosition, places[current], speed * Time.deltaTime);
         }

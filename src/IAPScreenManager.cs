@@ -8,11 +8,14 @@ public class IAPScreenManager : MonoBehaviour
 {
     public GameObject coinsPanel;
     public GameObject cashPanel;
+    public MainMenu menu;
 
+    // Opens the cash panel once the screen has arrived, and releases the menu's input.
     public void onGetCash()
     {
         coinsPanel.SetActive(false);
         cashPanel.SetActive(true);
+        menu.SetIgnoreInput(false);
     }
 
     /// <summary>
