@@ -3,7 +3,7 @@
 // with its two mode tiles, player customization with ten skins, and the in-app handler.
 using UnityEngine;
 
-static partial class Scenes
+public static partial class Scenes
 {
     // A screen parked at its off-screen place (positions: 0 on screen, 1 off screen).
     static AnimateTweenUsingPositionArray Screen(string name, Vector3 on, Vector3 off)
