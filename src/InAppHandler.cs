@@ -350,7 +350,8 @@ public class InAppHandler : MonoBehaviour
             SingeltonBase<GAManager>.Instance.LogDesignEvent("Fight:Mission" + Constants.Selected_Level + ":Success:NextLevelDialogBox:inapp:success");
             PreferenceManager.SetInAppCheck();
             PreferenceManager.setCurrentLevel(Constants.Selected_Level);
-            FindObjectOfType<HudScript>().inAppSucess();
+            if (Constants.Current_Scene == Constants.Android_Scene.MENU) FindObjectOfType<MainMenu>().inAppSucess();
+            else FindObjectOfType<HudScript>().inAppSucess();
             Debug.Log("RA: INappafter");
         }
         else if (purchase.Equals(InAppID_Cash9))

@@ -27,18 +27,29 @@ public class InAppTests : SceneTest
     }
 
     [Fact]
-    public void ThePaidLevelLoadsFromTheHud()
+    public void ThePaidLevelLoadsFromTheMenuAndFromTheHud()
     {
         string loaded = null;
         Host.LevelLoader = s => loaded = s;
+        Host.Load(Scenes.Menu);
+        Host.Step();
+        Constants.SelectedGameMode = Constants.GAME_MODE.FIGHTING;
+        GameObject.Find("LevelButtons").SendMessage("OnLevelPressed", 4);
+        GoogleIAB.MarkPaid(InAppHandler.InAppID_Cash8);
+        GameObject.Find("MainMenu").SendMessage("AdOfferSelected");
+        Host.Run(3);
+        Assert.Equal(4, PreferenceManager.getCurrentLevel());
+        Assert.Equal("fightingGameMode", loaded);
+
+        Host.Reset(false);
+        loaded = null;
         Handler();
         new GameObject("hud").AddComponent<HudScript>();
-        Constants.SelectedGameMode = Constants.GAME_MODE.FIGHTING;
-        Constants.Selected_Level = 4;
+        Constants.Selected_Level = 5;
         GoogleIAB.MarkPaid(InAppHandler.InAppID_Cash8);
         InAppHandler.Purchase_Cash8();
         Host.Step();
-        Assert.Equal(4, PreferenceManager.getCurrentLevel());
+        Assert.Equal(5, PreferenceManager.getCurrentLevel());
         Assert.Equal("fightingGameMode", loaded);
     }
 
