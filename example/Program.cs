@@ -20,6 +20,7 @@ static class Program
     static void Main(string[] args)
     {
         Host.LevelLoader = Load;
+        ServerCallHandler.ServerAddress = GameServer.Start(GameServer.FreePort());
         if (args.Length > 1) Scenes.DevLevel = int.Parse(args[1]);
         if (args.Length > 2) Constants.SelectedGameMode = Enum.Parse<Constants.GAME_MODE>(args[2]);
         Load(args.Length > 0 ? args[0] : "menu");
@@ -113,7 +114,7 @@ static class Program
         {
             string text = g.GetComponent<TextMesh>() != null ? g.GetComponent<TextMesh>().text
                 : g.GetComponent<UnityEngine.UI.Text>() != null ? g.GetComponent<UnityEngine.UI.Text>().text : null;
-            Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " " + g.transform.position + " rot " + g.transform.eulerAngles + (text != null ? " \"" + text + "\"" : ""));
+            Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " " + g.transform.position + " rot " + g.transform.eulerAngles + (g.transform.localScale != Vector3.one ? " scale " + g.transform.localScale : "") + (text != null ? " \"" + text + "\"" : ""));
         }
     }
 }
