@@ -10,7 +10,7 @@ static partial class Scenes
     public static int DevLevel;
 
     public static void FightingGameMode() { Gameplay(); }
-    public static void OfficeEnvironment() { Gameplay(); }
+    public static void OfficeEnvironment() { Gameplay(); Puzzles(); }
 
     static void Gameplay()
     {

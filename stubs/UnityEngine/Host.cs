@@ -119,13 +119,13 @@ namespace UnityEngine
         /// <summary>Calls action every frame until it answers false (tweens and the like).</summary>
         public static void EachFrame(Func<bool> action) { frameActions.Add(action); }
 
-        /// <summary>Host: delivers a contact from b to a (OnCollisionEnter on a's scripts).</summary>
+        /// <summary>Host: delivers a contact from b to a (OnCollisionEnter on a's scripts, disabled ones too, as in Unity).</summary>
         public static void Collide(GameObject a, GameObject b)
         {
             var collision = new Collision { collider = ColliderOf(b) };
             collision.contacts = new[] { new ContactPoint { point = b.transform.position, otherCollider = collision.collider } };
             foreach (Component c in a.components.ToArray())
-                if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Call(c, "OnCollisionEnter", collision, true);
+                if (c is MonoBehaviour) Call(c, "OnCollisionEnter", collision, true);
         }
 
         /// <summary>Host: delivers a trigger contact from b to a (OnTriggerEnter on a's scripts).</summary>
@@ -133,7 +133,7 @@ namespace UnityEngine
         {
             Collider other = ColliderOf(b);
             foreach (Component c in a.components.ToArray())
-                if (c is MonoBehaviour && ((MonoBehaviour)c).enabled) Call(c, "OnTriggerEnter", other, true);
+                if (c is MonoBehaviour) Call(c, "OnTriggerEnter", other, true);
         }
 
         static Collider ColliderOf(GameObject go) { return go.GetComponent<Collider>() ?? go.AddComponent<BoxCollider>(); }

@@ -95,7 +95,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity;
+        public Vector3 velocity, angularVelocity, inertiaTensor = Vector3.one;
         public bool isKinematic, useGravity = true, detectCollisions = true, freezeRotation;
         public float mass = 1f, drag, angularDrag = 0.05f;
         public RigidbodyConstraints constraints;
