@@ -12,6 +12,7 @@ static class Program
     static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>
     {
         { "menu", Scenes.Menu },
+        { "combat", Scenes.FightingPlayer },
     };
 
     static void Main(string[] args)

@@ -27,4 +27,7 @@ public class Constants
     {
         return PreferenceManager.getXP();
     }
+
+    // Set by the knife hand's animation events when the gun arm is straight.
+    public static bool isGunStraight = false;
 }

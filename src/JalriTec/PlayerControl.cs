@@ -467,6 +467,7 @@ namespace JalriTec
             m_DefaultEquipment.blockSounds = audioMan.attackBlockSounds;
             m_DefaultEquipment.range = m_Stats.weapon_reach;
             m_DefaultEquipment.attack_speed = m_Stats.attack_speed;
+            m_DefaultEquipment.damage = m_Stats.damage;
 
             if (!Weapon)
             {

@@ -64,7 +64,11 @@ namespace UnityEngine
                 if (!c.done && Ready(c)) Advance(c);
             coroutines.RemoveAll(c => c.done);
             foreach (Rigidbody r in Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToArray())
+            {
+                ConstantForce f = r.GetComponent<ConstantForce>();
+                if (!r.isKinematic && f != null && f.enabled) r.velocity += (f.force + r.transform.TransformDirection(f.relativeForce)) / r.mass * Time.deltaTime;
                 if (!r.isKinematic) r.transform.position += r.velocity * Time.deltaTime;
+            }
             foreach (Func<bool> action in frameActions.ToArray())
                 if (!action()) frameActions.Remove(action);
             foreach (var d in destroys.ToArray())

@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine: no physics engine. Casts find nothing; a Rigidbody moves by its
-// velocity each frame; contacts are delivered by the host (Host.Collide / Host.Trigger).
+// velocity each frame, pushed by its ConstantForce; contacts are delivered by the host (Host.Collide / Host.Trigger).
 using System.Linq;
 
 namespace UnityEngine
@@ -116,6 +116,7 @@ namespace UnityEngine
         public void MovePosition(Vector3 position) { transform.position = position; }
         public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
         public bool SweepTest(Vector3 direction, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+        public bool SweepTest(Vector3 direction, out RaycastHit hitInfo, float maxDistance, QueryTriggerInteraction q) { hitInfo = new RaycastHit(); return false; }
         public void WakeUp() { }
         public void Sleep() { velocity = Vector3.zero; }
     }

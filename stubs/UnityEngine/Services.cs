@@ -29,8 +29,8 @@ namespace UnityEngine
         static Dictionary<string, float> axes = new Dictionary<string, float>();
         static HashSet<string> buttons = new HashSet<string>(), pressed = new HashSet<string>();
 
-        /// <summary>Host: sets an axis (stays until set again).</summary>
-        public static void SetAxis(string name, float value) { axes[name] = value; }
+        /// <summary>Host: sets an axis (stays until set again); the button of that name is held while it is not 0.</summary>
+        public static void SetAxis(string name, float value) { axes[name] = value; SetButton(name, value != 0f); }
         /// <summary>Host: holds a button down, or lets it go.</summary>
         public static void SetButton(string name, bool down)
         {
