@@ -160,7 +160,7 @@ static partial class Scenes
             {
                 Animator an = c as Animator;
                 string v = c is Stats s ? "health " + s.health
-                    : c is tk2dUIProgressBar b ? "bar " + (Mathf.Round(b.Value * 20) / 20).ToString("0.00")
+                    : c is tk2dUIProgressBar b ? "bar " + (System.Math.Round(b.Value * 20) / 20).ToString("0.00")
                     : c is tk2dButton bt ? (bt.enabled ? "button enabled" : "button disabled")
                     : c is AudioSource a ? "sounds played " + a.playCount
                     : c is RagdollManager r ? "ragdoll " + r.state
