@@ -86,4 +86,7 @@ public class Constants
         }
         return result + line;
     }
+
+    // Set by the knife hand's animation events when the gun arm is straight.
+    public static bool isGunStraight = false;
 }
