@@ -8,22 +8,6 @@ using UnityEngine;
 
 static partial class Scenes
 {
-    public static void FightingPlayer()
-    {
-        PlayerRig();
-        CombatGuard(new Vector3(0, 0, 3));
-        CombatGuard(new Vector3(1.5f, 0, 4));
-        CombatGuard(new Vector3(-8, 0, -8));
-        GameObject bat = Make("Bat");
-        bat.transform.position = new Vector3(3, 0, 0);
-        bat.AddComponent<BoxCollider>().isTrigger = true;
-        Equipment eq = bat.AddComponent<Equipment>();
-        eq.weapon = bat.transform;
-        eq.damage = 25;
-        eq.attackSounds = new[] { Clip("BatSwing") };
-        Host.EachFrame(PrintChanges);
-    }
-
     static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
     static T Sound<T>(GameObject go) where T : Component
@@ -112,41 +96,16 @@ static partial class Scenes
         pc.superMoveFillerGernade = Make("GernadeBar").AddComponent<tk2dUIProgressBar>();
         pc.gernadeButton = Make("GernadeButton").AddComponent<tk2dButton>();
 
-        pc.mainCamera = Make("MainCamera");
+        // The camera rig follows the player; the main camera sits in it at the level's camera angle.
+        GameObject rig = Make("CameraRig");
+        rig.AddComponent<PlayerCamera>().Target = player.transform;
+        rig.GetComponent<PlayerCamera>().offset = Vector3.zero;
+        pc.mainCamera = Make("MainCamera", rig.transform);
         pc.mainCamera.tag = "MainCamera";
         pc.mainCamera.AddComponent<Camera>();
-        pc.mainCamera.AddComponent<PlayerCamera>().Target = player.transform;
-        pc.mainCamera.transform.rotation = Quaternion.Euler(25, 0, 0);
-        // The level's HUD takes this over; here it only tells.
-        pc.OnDeath = () => Debug.Log("OnDeath: the player is dead");
+        pc.mainCamera.AddComponent<CameraSecondOption>().angles = new[] { At("CamAngle0", rig.transform, 0, 12, -8, 0), At("CamAngle1", rig.transform, 8, 10, 0, -90) };
+        foreach (Transform angle in pc.mainCamera.GetComponent<CameraSecondOption>().angles) angle.rotation = Quaternion.LookRotation(-angle.localPosition);
         return pc;
-    }
-
-    public static NPCScript CombatGuard(Vector3 pos)
-    {
-        GameObject guard = Make("Guard" + (Object.FindObjectsOfType<NPCScript>().Length + 1));
-        guard.tag = "NPC";
-        guard.transform.position = pos;
-        guard.transform.rotation = Quaternion.Euler(0, 180, 0);
-        guard.AddComponent<CapsuleCollider>();
-        NPCScript npc = guard.AddComponent<NPCScript>();
-        guard.GetComponent<Stats>().health = 30;
-        guard.GetComponent<Stats>().damage = 5;
-        Ragdoll(guard);
-        Voice(guard);
-        guard.AddComponent<GuardAttackHit>();
-        return npc;
-    }
-
-    // Until the level setup's AttackAnimationEventReciever is merged, this stands in for it here:
-    // the guard's attack hit event (`GuardN GuardHitEvent <damage>`) hits the player.
-    class GuardAttackHit : MonoBehaviour
-    {
-        void GuardHitEvent(int damage)
-        {
-            bool blocked = false;
-            FindObjectOfType<PlayerControl>().attacked(GetComponent<NPCScript>(), 1, damage, ref blocked);
-        }
     }
 
     static readonly Dictionary<Component, string> shown = new Dictionary<Component, string>();

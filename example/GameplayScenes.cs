@@ -2,6 +2,7 @@
 // markers, checkpoint, arrow, player and camera; the level definitions registered under their
 // Resources paths. Art and prefabs are blank placeholders.
 using System.Collections.Generic;
+using JalriTec;
 using UnityEngine;
 
 static partial class Scenes
@@ -9,7 +10,22 @@ static partial class Scenes
     // The spawn manager's dev-mode level as its inspector sets it (0: off): the example's second argument.
     public static int DevLevel;
 
-    public static void FightingGameMode() { Gameplay(); }
+    // The fight scene holds its guards; they come at the player.
+    public static void FightingGameMode()
+    {
+        Gameplay();
+        GameObject prefab = GameObject.Find("SpawnManager").GetComponent<StickManSpawnManager>().enemyPrefabs[0];
+        float[] places = { 4, 1, 5, 3, -8, -8 };
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject guard = Object.Instantiate(prefab, new Vector3(places[2 * i], 0, places[2 * i + 1]), Quaternion.Euler(0, -90, 0));
+            guard.name = "Guard" + (i + 1);
+            guard.GetComponent<HealthController>().health = 30;
+            guard.GetComponent<AttackAnimationEventReciever>().weapon.hitDamage = 15;
+            guard.GetComponent<AIController>().enabled = true;
+        }
+        Host.EachFrame(PrintChanges);
+    }
     public static void OfficeEnvironment() { Gameplay(); Puzzles(); }
 
     static void Gameplay()
@@ -31,15 +47,10 @@ static partial class Scenes
 
         GameObject position = Make("PlayerPosition");
         position.tag = Constants.TAG_PLAYER_POSITION;
-        GameObject player = Make("Player", position.transform);
-        player.tag = Constants.TANK3D_TAG_PLAYER;
-        player.AddComponent<NavMeshAgent>().enabled = false;
-        player.AddComponent<HealthController>();
-
-        GameObject cam = Make("MainCamera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
-        cam.AddComponent<CameraSecondOption>().angles = new[] { At("CamAngle0", null, 0, 12, -8, 0), At("CamAngle1", null, 8, 10, 0, -90) };
+        PlayerControl player = PlayerRig();
+        player.transform.SetParent(position.transform, false);
+        player.gameObject.AddComponent<NavMeshAgent>().enabled = false;
+        player.OnDeath = h.gameOver;
 
         var spawn = Make("SpawnManager").AddComponent<StickManSpawnManager>();
         spawn.isDevMode = DevLevel > 0;
@@ -67,7 +78,12 @@ static partial class Scenes
     static GameObject GuardPrefab()
     {
         GameObject guard = Make("Guard");
-        guard.AddComponent<Animator>();
+        guard.tag = "NPC";
+        guard.AddComponent<CapsuleCollider>();
+        guard.AddComponent<NPCScript>();
+        guard.GetComponent<Stats>().damage = 0;
+        Ragdoll(guard);
+        Voice(guard);
         guard.AddComponent<NavMeshAgent>();
         guard.AddComponent<HealthController>();
         guard.AddComponent<EnemyPetrol>();

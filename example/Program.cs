@@ -15,7 +15,6 @@ static class Program
         { "ads", Scenes.Ads },
         { "fightingGameMode", Scenes.FightingGameMode },
         { "office environment", Scenes.OfficeEnvironment },
-        { "combat", Scenes.FightingPlayer },
     };
 
     static void Main(string[] args)

@@ -1,3 +1,4 @@
+using JalriTec;
 using UnityEngine;
 
 /// <summary>
@@ -20,10 +21,11 @@ public class AttackAnimationEventReciever : MonoBehaviour
 
     void Hit(GameObject target)
     {
-        HealthController targetHealth = target.GetComponent<HealthController>();
-        if (targetHealth != null)
+        bool blocking = false;
+        ICharacterProperties character = target.GetComponent<ICharacterProperties>();
+        if (character != null)
         {
-            targetHealth.health -= weapon.hitDamage;
+            character.attacked(GetComponent<ICharacterProperties>(), 0, (int)weapon.hitDamage, ref blocking);
         }
     }
 }

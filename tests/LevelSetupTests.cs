@@ -1,3 +1,4 @@
+using JalriTec;
 using UnityEngine;
 using Xunit;
 
@@ -57,7 +58,7 @@ public class LevelSetupTests : SceneTest
             player = Go("player", position.transform);
             player.tag = Constants.TANK3D_TAG_PLAYER;
             player.AddComponent<NavMeshAgent>().enabled = false;
-            player.AddComponent<HealthController>();
+            player.AddComponent<NPCScript>();
             GameObject cam = Go("cam");
             cam.tag = "MainCamera";
             cam.AddComponent<CameraSecondOption>().angles = new[] { Go("angle").transform };
@@ -70,7 +71,7 @@ public class LevelSetupTests : SceneTest
             spawn.PopUpDes = new[] { Go("hint0").AddComponent<HintDesc>(), Go("hint1").AddComponent<HintDesc>() };
             foreach (HintDesc hint in spawn.PopUpDes) Go("light", hint.transform).AddComponent<Light>();
             GameObject guard = Go("guard");
-            guard.AddComponent<Animator>();
+            guard.AddComponent<NPCScript>().stats.damage = 0;
             guard.AddComponent<NavMeshAgent>();
             guard.AddComponent<HealthController>();
             guard.AddComponent<EnemyPetrol>();
@@ -148,7 +149,7 @@ public class LevelSetupTests : SceneTest
         Host.Run(4);
         Assert.InRange(Vector3.Distance(guard.transform.position, player.transform.position), 1f, 1.6f);
         guard.SendMessage("AttackHit");
-        Assert.Equal(93f, player.GetComponent<HealthController>().health);
+        Assert.Equal(93f, player.GetComponent<Stats>().health);
     }
 
     [Theory]
