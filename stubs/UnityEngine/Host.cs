@@ -65,9 +65,10 @@ namespace UnityEngine
             coroutines.RemoveAll(c => c.done);
             foreach (Rigidbody r in Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToArray())
             {
+                if (r.isKinematic) continue;
                 ConstantForce f = r.GetComponent<ConstantForce>();
-                if (!r.isKinematic && f != null && f.enabled) r.velocity += (f.force + r.transform.TransformDirection(f.relativeForce)) / r.mass * Time.deltaTime;
-                if (!r.isKinematic) r.transform.position += r.velocity * Time.deltaTime;
+                if (f != null && f.enabled) r.velocity += (f.force + r.transform.TransformDirection(f.relativeForce)) / r.mass * Time.deltaTime;
+                r.transform.position += r.velocity * Time.deltaTime;
             }
             foreach (Func<bool> action in frameActions.ToArray())
                 if (!action()) frameActions.Remove(action);
