@@ -60,6 +60,7 @@ public static partial class Scenes
         var store = Make("Store").AddComponent<NewStoreScript>();
         store.items = new TextMesh[4];
         for (int i = 0; i < 4; i++) store.items[i] = Text("Item" + (i + 1), store.transform);
+        store.prices = new[] { 0, 150, 400, 1000 };
         store.inAppPanel = Off(Make("StoreInApp", store.transform));
         menu.StorePrefab = store.gameObject;
 

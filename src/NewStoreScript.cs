@@ -1,12 +1,39 @@
 using UnityEngine;
 
 /// <summary>
-/// The store's item list and its in-app panel. Item n (counting from 1) is shown by items[n - 1].
+/// The store's item list and its in-app panel. Item n (counting from 1) is shown by items[n - 1]
+/// and costs prices[n - 1] cash.
 /// </summary>
 public class NewStoreScript : MonoBehaviour
 {
     public TextMesh[] items;
+    public int[] prices;
     public GameObject inAppPanel;
+
+    /// <summary>
+    /// An item button sends its item number. A bought item is equipped; else, with enough cash, it
+    /// is bought and equipped; else the in-app panel opens and nothing is spent.
+    /// </summary>
+    public void OnItemPressed(int item)
+    {
+        MainMenu menu = FindObjectOfType<MainMenu>();
+        if (!PreferenceManager.getitemBought(item) && PreferenceManager.getPlayerCash() >= prices[item - 1])
+        {
+            PreferenceManager.decrementPlayerCash(prices[item - 1]);
+            PreferenceManager.setitemBought(item);
+            menu.reloadCash();
+        }
+        if (PreferenceManager.getitemBought(item))
+        {
+            PreferenceManager.setItemEquipped(item);
+        }
+        else
+        {
+            ShowInAppPanel(true);
+        }
+        refreshItems();
+        menu.ItemSelected();
+    }
 
     public void refreshItems()
     {

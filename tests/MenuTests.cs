@@ -155,4 +155,22 @@ public class MenuTests : SceneTest
         Assert.Equal("Skin2", c.MainPlayerMaterial.mainTexture.name);
         Assert.Equal(MainMenu.View.MODES, menu.currentView);
     }
+
+    [Fact]
+    public void StoreItemsAreBoughtWithCashEquippedOrOfferedInApp()
+    {
+        Menu();
+        var store = menu.StorePrefab.GetComponent<NewStoreScript>();
+        Send("Store", "OnItemPressed", 2);
+        Assert.Equal("" + (200 - store.prices[1]), menu.cashCurrency.text);
+        Assert.Equal(new[] { "BOUGHT", "EQUIPPED", "BUY" }, new[] { store.items[0].text, store.items[1].text, store.items[2].text });
+        Send("Store", "OnItemPressed", 1);
+        Assert.Equal(1, PreferenceManager.getItemEquipped());
+        Assert.Equal(200 - store.prices[1], PreferenceManager.getPlayerCash());
+
+        Send("Store", "OnItemPressed", 3);
+        Assert.True(store.inAppPanel.activeSelf);
+        Assert.False(PreferenceManager.getitemBought(3));
+        Assert.Equal(200 - store.prices[1], PreferenceManager.getPlayerCash());
+    }
 }
