@@ -44,6 +44,9 @@ static partial class Scenes
         h.gameOverScreen = Make("LevelFailed", hud.transform);
         h.gameOverScreen.AddComponent<TextMesh>().text = "LEVEL FAILED";
         h.gameOverScreen.SetActive(false);
+        h.levelCompleteScreen = Make("LevelComplete", hud.transform);
+        h.levelCompleteScreen.AddComponent<TextMesh>().text = "LEVEL COMPLETE";
+        h.levelCompleteScreen.SetActive(false);
 
         GameObject position = Make("PlayerPosition");
         position.tag = Constants.TAG_PLAYER_POSITION;

@@ -24,6 +24,7 @@ static class Program
         if (args.Length > 1) Scenes.DevLevel = int.Parse(args[1]);
         if (args.Length > 2) Constants.SelectedGameMode = Enum.Parse<Constants.GAME_MODE>(args[2]);
         Load(args.Length > 0 ? args[0] : "menu");
+        Scenes.DevLevel = 0;
         string line;
         while ((line = Console.ReadLine()) != null)
         {

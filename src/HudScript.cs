@@ -2,15 +2,16 @@ using UnityEngine;
 
 /// <summary>
 /// The gameplay HUD: mission text, the level's countdown, the control buttons and the
-/// level-failed screen.
+/// level-failed and level-complete screens.
 /// </summary>
 public class HudScript : MonoBehaviour
 {
     public GameObject bat, special, kick, Gernade, FiringJoystick;
     public TextMesh missionText, timerText;
-    public GameObject gameOverScreen;
+    public GameObject gameOverScreen, levelCompleteScreen;
     // Seconds left to complete the level; the level is lost when it runs out.
     public float timeToComplete;
+    int kills;
 
     public void setMissionDetailText(string text)
     {
@@ -34,6 +35,31 @@ public class HudScript : MonoBehaviour
     {
         gameOverScreen.SetActive(true);
         Time.timeScale = 0;
+    }
+
+    /// <summary>
+    /// A guard's death counts a kill. A mission that must kill its enemies is won at its total:
+    /// the countdown stops, the level-complete screen shows and the next fight level is stored.
+    /// </summary>
+    public void EnemyKilled()
+    {
+        kills++;
+        if (Constants.mustKillEnemies && kills == Constants.totalEnemies)
+        {
+            timeToComplete = 0;
+            levelCompleteScreen.SetActive(true);
+            SingeltonBase<GAManager>.Instance.LogDesignEvent("Fight:Mission" + Constants.Selected_Level + ":" + GAManager.Success);
+            PreferenceManager.SetFightLevel(Mathf.Max(PreferenceManager.GetFightingLevel(), Constants.Selected_Level + 1));
+        }
+    }
+
+    /// <summary>
+    /// The level-complete screen's Next: back to the menu, which goes straight into play.
+    /// </summary>
+    public void OnNextPressed()
+    {
+        Constants.OnNextPressed = true;
+        Application.LoadLevel("menu");
     }
 
     /// <summary>

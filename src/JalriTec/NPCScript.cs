@@ -4,7 +4,7 @@ namespace JalriTec
 {
     /// <summary>
     /// An NPC fighter. Hits it does not block take its Stats.health; at zero it dies into
-    /// ragdoll and stays down.
+    /// ragdoll, stays down and counts a kill on the HUD.
     /// </summary>
     [RequireComponent(typeof(Stats), typeof(RagdollManager), typeof(Animator))]
     public class NPCScript : MonoBehaviour, ICharacterProperties
@@ -108,6 +108,11 @@ namespace JalriTec
                     audioManager.PlayDeathSound();
                 }
                 ragdoll.startRagdoll();
+                HudScript hud = FindObjectOfType<HudScript>();
+                if (hud)
+                {
+                    hud.EnemyKilled();
+                }
             }
             else
             {
