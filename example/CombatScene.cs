@@ -12,8 +12,8 @@ static partial class Scenes
 
     static T Sound<T>(GameObject go) where T : Component
     {
-        go.AddComponent<AudioSource>();
-        return go.AddComponent<T>();
+        go.AddComponent<AudioSource>().clip = Clip(go.name);
+        return go.GetComponent<T>() ?? go.AddComponent<T>();
     }
 
     static AudioManagerGAME Voice(GameObject go)
@@ -22,20 +22,33 @@ static partial class Scenes
         a.attack1Sounds = new[] { Clip("Swing") };
         a.attackHitSounds = new[] { Clip("Hit") };
         a.attackBlockSounds = new[] { Clip("Block") };
+        a.DeathSound = Clip("Death");
+        a.KickHitSound = Clip("KickHit");
+        a.BatHitSound = Clip("BatHit");
+        a.bulletImpact = Clip("BulletImpact");
+        a.GernadePinPullSound = Clip("PinPull");
+        a.gernadeThrowSound = Clip("GernadeThrow");
+        a.gernadeTimerSound = Clip("GernadeTimer");
+        a.explosionSound = Clip("Explosion");
         return a;
     }
 
     static RagdollManager Ragdoll(GameObject go)
     {
         RagdollManager r = go.GetComponent<RagdollManager>() ?? go.AddComponent<RagdollManager>();
-        r.RagdollBones = new[] { Make("Hips", go.transform).transform };
+        GameObject hips = Make("Hips", go.transform);
+        hips.AddComponent<CapsuleCollider>();
+        BodyColliderScript bone = hips.AddComponent<BodyColliderScript>();
+        bone.bodyPart = BodyParts.Torso;
+        bone.ParentObject = go;
+        r.RagdollBones = new[] { hips.transform };
         return r;
     }
 
     public static PlayerControl PlayerRig()
     {
         Make("NPCManager").AddComponent<NPCManager>();
-        Make("BulletImpactSound").AddComponent<AudioSource>();
+        Sound<AudioSource>(Make("BulletImpactSound"));
         Resources.Register("particleEffects/BloodSplatEffect", Host.MakePrefab(Make("BloodSplatEffect")));
 
         GameObject player = Make("Player");

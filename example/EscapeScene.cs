@@ -26,7 +26,6 @@ static partial class Scenes
     static void Puzzles()
     {
         Tagged("Wall", "Untagged", 3, -2).AddComponent<Wallbreak>().gameObject.AddComponent<Rigidbody>().isKinematic = true;
-        Tagged("Hammer", Constants.TANK3D_TAG_HAMMER, 5, -2);
         Tagged("Rod", Constants.TANK3D_TAG_ROD, 5, -3);
         Tagged("Wrench", Constants.TANK3D_TAG_Wrench, -2, 3);
         ToiletDisassamble toilet = Make("Flush", Tagged("Toilet", "Untagged", -3, 3).transform).AddComponent<ToiletDisassamble>();
@@ -36,13 +35,13 @@ static partial class Scenes
         tutorial.hammerPrompt = Prompt("HammerPrompt", tutorial.transform, "Hit the wall with the hammer").gameObject;
         tutorial.rodPrompt = Prompt("RodPrompt", tutorial.transform, "Use the rod on the wall").gameObject;
         tutorial.toiletPrompt = Prompt("ToiletPrompt", tutorial.transform, "Loosen the flush with the wrench").gameObject;
-        Tagged("WallBreakSound", "WallBreakSound", 0, 0).AddComponent<AudioSource>();
-        Tagged("SpannerSound", "SpannerSound", 0, 0).AddComponent<AudioSource>();
+        Tagged("WallBreakSound", "WallBreakSound", 0, 0).AddComponent<AudioSource>().clip = Clip("WallBreak");
+        Tagged("SpannerSound", "SpannerSound", 0, 0).AddComponent<AudioSource>().clip = Clip("Spanner");
         Resources.Register("particleEffects/HammerEffect", Host.MakePrefab(Make("HammerEffect")));
 
         GameObject soldier = Tagged("Soldier", "Untagged", 10, -6);
         soldier.AddComponent<Animator>().SetFloat("Translate", 1);
-        soldier.AddComponent<NavMeshAgent>().SetDestination(new Vector3(4, 0, -6));
+        soldier.AddComponent<NavMeshAgent>();
         soldier.AddComponent<MoveToIdlePosition>();
         soldier.AddComponent<EnemyPetrol>().points = new[] { At("SoldierPatrol0", null, 4, 0, -6, 0), At("SoldierPatrol1", null, 4, 0, 6, 0) };
         soldier.GetComponent<EnemyPetrol>().enabled = false;
@@ -56,6 +55,7 @@ static partial class Scenes
         talk.Message = "Take the keys and go, quickly!";
         talk.obj = Make("Shout").AddComponent<shoutScript>();
         talk.obj.BribedSoldier = soldier;
+        talk.obj.IdlePosition = At("SoldierIdle", null, 4, 0, -6, 0);
         talk.currentHint = Make("Hints").AddComponent<HintsSerialActivation>();
         talk.currentHint.hints = GameObject.Find("SpawnManager").GetComponent<StickManSpawnManager>().PopUpDes.Select(h => h.gameObject).ToArray();
 

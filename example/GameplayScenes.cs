@@ -24,6 +24,9 @@ static partial class Scenes
             guard.GetComponent<AttackAnimationEventReciever>().weapon.hitDamage = 15;
             guard.GetComponent<AIController>().enabled = true;
         }
+        FootstepsAudio ground = Make("Ground").AddComponent<FootstepsAudio>();
+        ground.FootstepClips = new[] { Clip("Step") };
+        GameObject.Find("Player").AddComponent<FootstepsAudioUser>().footstepsClips = new[] { new FootstepsStruct { type = ground.type } };
         Host.EachFrame(PrintChanges);
     }
     public static void OfficeEnvironment() { Gameplay(); Puzzles(); }
@@ -35,10 +38,7 @@ static partial class Scenes
         HudScript h = hud.AddComponent<HudScript>();
         h.bat = Make("Bat", hud.transform);
         h.bat.SetActive(false);
-        h.special = Make("Special", hud.transform);
         h.kick = Make("Kick", hud.transform);
-        h.Gernade = Make("Gernade", hud.transform);
-        h.FiringJoystick = Make("FiringJoystick", hud.transform);
         h.missionText = Make("MissionText", hud.transform).AddComponent<TextMesh>();
         h.timerText = Make("Timer", hud.transform).AddComponent<TextMesh>();
         h.gameOverScreen = Make("LevelFailed", hud.transform);
@@ -53,7 +53,9 @@ static partial class Scenes
         PlayerControl player = PlayerRig();
         player.transform.SetParent(position.transform, false);
         player.gameObject.AddComponent<NavMeshAgent>().enabled = false;
-        player.OnDeath = h.gameOver;
+        h.special = player.SuperButton.gameObject;
+        h.Gernade = player.gernadeButton.gameObject;
+        h.FiringJoystick = player.firingJoystick.gameObject;
 
         var spawn = Make("SpawnManager").AddComponent<StickManSpawnManager>();
         spawn.isDevMode = DevLevel > 0;
@@ -68,8 +70,8 @@ static partial class Scenes
             spawn.PopUpDes[i] = Make("Hint" + i).AddComponent<HintDesc>();
             Make("HintLight" + i, spawn.PopUpDes[i].transform).AddComponent<Light>();
         }
-        spawn.Hammer = Host.MakePrefab(Make("Hammer"));
-        spawn.Wrench = Host.MakePrefab(Make("Wrench"));
+        spawn.Hammer = Host.MakePrefab(Tagged("Hammer", Constants.TANK3D_TAG_HAMMER, 0, 0));
+        spawn.Wrench = Host.MakePrefab(Tagged("Wrench", Constants.TANK3D_TAG_Wrench, 0, 0));
         spawn.File = Host.MakePrefab(Make("File"));
         spawn.GameComp = Host.MakePrefab(Make("GameComplete"));
         spawn.KeyPrefab = Host.MakePrefab(Make("Key"));

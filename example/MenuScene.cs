@@ -79,9 +79,9 @@ public static partial class Scenes
         walker.places = new[] { new Vector3(0, 0, 0), new Vector3(0, 0, 4) };
         menu.player.AddComponent<EnterExitDoor>();
         menu.playerAnim = Make("PlayerModel", menu.player.transform).AddComponent<Animator>();
-        menu.energyRefillSound = Make("EnergyRefillSound").AddComponent<AudioSource>();
-        menu.energyConsumedSound = Make("EnergyConsumedSound").AddComponent<AudioSource>();
-        menu.levelUpSound = Make("LevelUpSound").AddComponent<AudioSource>();
+        menu.energyRefillSound = Sound<AudioSource>(Make("EnergyRefillSound"));
+        menu.energyConsumedSound = Sound<AudioSource>(Make("EnergyConsumedSound"));
+        menu.levelUpSound = Sound<AudioSource>(Make("LevelUpSound"));
 
         menu.levels = Make("LevelButtons").AddComponent<LevelButtonsInitializer>();
         menu.levels.menu = menu;

@@ -106,6 +106,8 @@ static class Program
     static string Text(object v)
     {
         if (v is Array a) return "[" + string.Join(", ", a.Cast<object>().Select(Text)) + "]";
+        if (v is ValueType && !(v is Enum) && v.GetType().Assembly == typeof(Constants).Assembly)
+            return "{" + string.Join(" ", v.GetType().GetFields().Select(f => f.Name + "=" + Text(f.GetValue(v)))) + "}";
         return v is UnityEngine.Object o && o ? (o is Component ? ((Component)o).name + " " + ((Component)o).transform.position : o.name) : v + "";
     }
 

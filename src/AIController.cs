@@ -1,9 +1,10 @@
+using JalriTec;
 using UnityEngine;
 
 /// <summary>
 /// The guard's brain. While on (enabled, or isEnabled set by the spawn manager's EnableEnemies)
 /// it goes after the nearest object tagged PrimaryTarget_Tag with its NavMeshAgent, running
-/// while farther than runThreshold, and attacks in reach.
+/// while farther than runThreshold, and attacks in reach. A dead guard stops.
 /// </summary>
 public class AIController : MonoBehaviour
 {
@@ -31,6 +32,12 @@ public class AIController : MonoBehaviour
 
     void Update()
     {
+        NPCScript npc = GetComponent<NPCScript>();
+        if (npc && npc.isDead)
+        {
+            agent.Stop();
+            return;
+        }
         target = null;
         float nearest = float.MaxValue;
         foreach (GameObject go in GameObject.FindGameObjectsWithTag(PrimaryTarget_Tag))

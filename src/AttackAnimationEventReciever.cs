@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Receives the guard's attack animation events: at the hit, the weapon's damage goes to the
-/// guard's target.
+/// guard's target. A dead guard hits nothing.
 /// </summary>
 public class AttackAnimationEventReciever : MonoBehaviour
 {
@@ -13,7 +13,7 @@ public class AttackAnimationEventReciever : MonoBehaviour
     void AttackHit()
     {
         GameObject target = GetComponent<AIController>().target;
-        if (target != null)
+        if (target != null && !GetComponent<NPCScript>().isDead)
         {
             Hit(target);
         }

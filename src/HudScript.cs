@@ -1,3 +1,4 @@
+using JalriTec;
 using UnityEngine;
 
 /// <summary>
@@ -12,6 +13,12 @@ public class HudScript : MonoBehaviour
     // Seconds left to complete the level; the level is lost when it runs out.
     public float timeToComplete;
     int kills;
+
+    // The player's death fails the level.
+    void Start()
+    {
+        FindObjectOfType<PlayerControl>().OnDeath = gameOver;
+    }
 
     public void setMissionDetailText(string text)
     {

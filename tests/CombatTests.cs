@@ -22,6 +22,7 @@ public class CombatTests : SceneTest
         go.AddComponent<AudioSource>();
         var a = go.AddComponent<AudioManagerGAME>();
         a.attack1Sounds = a.attackHitSounds = a.attackBlockSounds = new[] { new AudioClip() };
+        a.GernadePinPullSound = a.gernadeThrowSound = a.gernadeTimerSound = a.explosionSound = new AudioClip();
         return a;
     }
 
@@ -36,7 +37,7 @@ public class CombatTests : SceneTest
         return npc;
     }
 
-    void Rig()
+    void Rig(float damage = 10)
     {
         Host.Load(() =>
         {
@@ -44,6 +45,7 @@ public class CombatTests : SceneTest
             var go = new GameObject("Player") { tag = "Player" };
             pc = go.AddComponent<PlayerControl>();
             stats = go.AddComponent<Stats>();
+            stats.damage = damage;
             go.AddComponent<PlayerTriggers>();
             go.AddComponent<RagdollManager>().RagdollBones = new[] { go.transform };
             Voice(go);
@@ -54,6 +56,7 @@ public class CombatTests : SceneTest
             pc.fireController.gunMuzzle = pc.gun;
             pc.fireController.firingSound = pc.fireController.GetComponent<AudioSource>();
             pc.fireController.gunReloadSound = new GameObject("reload").AddComponent<AudioSource>();
+            pc.fireController.gunReloadSound.clip = new AudioClip();
             pc.gernadeThrow = Add<ThrowableItem>("hand", go.transform);
             pc.gernadeThrow.gernadePrefab = Host.MakePrefab(new GameObject("grenade", typeof(Rigidbody)));
             pc.checkEnemyInRange = Add<CheckEnemyInRange>("range", go.transform);
@@ -249,7 +252,7 @@ public class CombatTests : SceneTest
     [Fact]
     public void DroppingEquipmentLeavesItBesideThePlayerAndRestoresTheDefaults()
     {
-        Rig();
+        Rig(12);
         var bat = new GameObject("bat").AddComponent<Equipment>();
         bat.weapon = bat.transform;
         bat.damage = 25;
@@ -260,6 +263,6 @@ public class CombatTests : SceneTest
         Host.Step();
         Assert.Null(bat.transform.parent);
         Assert.Equal(new Vector3(1, 0, 0), bat.transform.position);
-        Assert.Equal(10, stats.damage);
+        Assert.Equal(12, stats.damage);
     }
 }

@@ -18,7 +18,7 @@ public class EscapePuzzleTests : SceneTest
     {
         Host.Trigger(Find("Wall"), Find("Player"));
         Assert.True(Find("Tutorial").GetComponent<tutorialScripts>().hammerPrompt.activeSelf);
-        foreach (string tool in new[] { "Hammer", "Rod", "Hammer" }) Host.Collide(Find("Wall"), Find(tool));
+        foreach (string tool in new[] { "Hammer(Clone)", "Rod", "Hammer(Clone)" }) Host.Collide(Find("Wall"), Find(tool));
         Assert.True(Find("Wall").GetComponent<Rigidbody>().isKinematic);
         Assert.Equal(0, Find("Wall").GetComponent<Wallbreak>().Wall_Strenght);
         Assert.Equal(3, Find("WallBreakSound").GetComponent<AudioSource>().playCount);

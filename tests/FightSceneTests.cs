@@ -40,4 +40,28 @@ public class FightSceneTests : SceneTest
         Assert.True(Constants.OnNextPressed);
         Assert.Equal("menu", loaded);
     }
+
+    [Fact]
+    public void ThePlayersDeathFailsTheLevel()
+    {
+        Fight(3);
+        Object.FindObjectOfType<PlayerControl>().GetComponent<Stats>().health = 10;
+        GameObject.Find("Guard1").SendMessage("AttackHit");
+        Assert.True(hud.gameOverScreen.activeSelf);
+    }
+
+    [Fact]
+    public void ADeadGuardNeitherMovesNorHits()
+    {
+        Fight(3);
+        Stats player = Object.FindObjectOfType<PlayerControl>().GetComponent<Stats>();
+        GameObject guard = GameObject.Find("Guard3");
+        Kill("Guard3");
+        Host.Step();
+        Vector3 fell = guard.transform.position;
+        Host.Run(1);
+        guard.SendMessage("AttackHit");
+        Assert.Equal(fell, guard.transform.position);
+        Assert.Equal(100, player.health);
+    }
 }

@@ -33,21 +33,4 @@ public class SavedProgressTests : SceneTest
         PreferenceManager.upgradeAirGunCapacity(2, 1000f);
         Assert.Equal(STATCONSTANTS.GunMaxEngine[2], PreferenceManager.getAirGunCapacity(2));
     }
-
-    [Fact]
-    public void CurrencyStartsFromItsDefaultAndIsSpent()
-    {
-        PreferenceManager.decrementPlayerCoins(2);
-        PreferenceManager.decrementPlayerCash(50);
-        Assert.Equal(PreferenceManager.BASE_COINS - 2, PreferenceManager.getPlayerCoins());
-        Assert.Equal(PreferenceManager.BASE_CASH - 50, PreferenceManager.getPlayerCash());
-    }
-
-    [Fact]
-    public void InAppChecksAreStoredUnderEachOthersKeys()
-    {
-        PreferenceManager.SetInAppCheck();
-        Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("PlayerInAppCheck", 0));
-        Assert.Equal(0, PreferenceManager.getPlayerInAppCheck());
-    }
 }

@@ -5,7 +5,8 @@ namespace JalriTec
     /// <summary>
     /// Switches a character between animation and ragdoll, and tells its owner through events:
     /// OnHit when it goes ragdoll, OnTimeEnd ragdollEventTime seconds later, OnStartTransition when
-    /// it starts blending back to animation and LastEvent once animated again.
+    /// it starts blending back to animation and LastEvent once animated again. At its start each
+    /// bone's BodyColliderScript gets this manager and the bone's index.
     /// </summary>
     public class RagdollManager : MonoBehaviour
     {
@@ -51,6 +52,19 @@ namespace JalriTec
             get
             {
                 return m_State == RagdollState.BlendToAnim;
+            }
+        }
+
+        void Start()
+        {
+            for (int i = 0; i < RagdollBones.Length; i++)
+            {
+                BodyColliderScript bone = RagdollBones[i].GetComponent<BodyColliderScript>();
+                if (bone)
+                {
+                    bone.SetParentRagdollManager(this);
+                    bone.index = i;
+                }
             }
         }
 

@@ -15,13 +15,13 @@ namespace UnityEngine
         public float volume = 1f, pitch = 1f;
         public bool loop, mute, playOnAwake = true;
         public bool isPlaying;
-        /// <summary>How many times it was played (Play or PlayOneShot): a sound is only noted.</summary>
+        /// <summary>How many times a clip was played (Play or PlayOneShot): a sound is only noted. No clip plays nothing.</summary>
         public int playCount;
 
-        public void Play() { isPlaying = true; playCount++; }
+        public void Play() { if (clip != null) { isPlaying = true; playCount++; } }
         public void Play(ulong delay) { Play(); }
-        public void PlayOneShot(AudioClip c) { playCount++; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { playCount++; }
+        public void PlayOneShot(AudioClip c) { if (c != null) playCount++; }
+        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
         public void Stop() { isPlaying = false; }
         public void Pause() { isPlaying = false; }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
