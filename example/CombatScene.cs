@@ -30,6 +30,10 @@ static partial class Scenes
         a.gernadeThrowSound = Clip("GernadeThrow");
         a.gernadeTimerSound = Clip("GernadeTimer");
         a.explosionSound = Clip("Explosion");
+        a.SpecialSound = Clip("Special");
+        a.FireSound = Clip("Fire");
+        a.DoorSound = Clip("MetalDoor");
+        a.GruntSound = Clip("Grunt");
         return a;
     }
 
