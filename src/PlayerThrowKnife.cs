@@ -44,11 +44,10 @@ public class PlayerThrowKnife : MonoBehaviour {
     {
        
             GernadePrefab = (ConstantForce)Instantiate(rocketConstant, transform.position, transform.rotation);
-            GernadePrefab.relativeForce = new Vector3(0, 0, bulletSpeed);
-            // Converts the yaw to radians using 3.14 for pi; sin gives the x part and cos the z
-            // part of the forward direction.
-            float z = Mathf.Sin(transform.rotation.eulerAngles.y * 3.14f / 180);
-            float x1 = Mathf.Cos(transform.rotation.eulerAngles.y * 3.14f / 180);
+            // Converts the yaw to radians; sin gives the x part and cos the z part of the forward
+            // direction.
+            float z = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.PI / 180);
+            float x1 = Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.PI / 180);
 
         if (playerControl.knifeTarget != null)
         {
@@ -60,8 +59,7 @@ public class PlayerThrowKnife : MonoBehaviour {
         {
             bulletSpeed = 10;
         }
-        // Speed is set after the force was built from the old bulletSpeed, so relativeForce uses
-        // the previous call's value.
+        GernadePrefab.relativeForce = new Vector3(0, 0, bulletSpeed);
         GernadePrefab.GetComponent<Rigidbody>().velocity = new Vector3(z * bulletSpeed, 0, x1 * bulletSpeed);
 
             bullet = GernadePrefab.gameObject.GetComponent<KnifeController>();

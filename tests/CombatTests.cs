@@ -192,8 +192,11 @@ public class CombatTests : SceneTest
         Assert.Equal(0.5f, pc.superMoveFiller.Value, 1);
         pc.ThrowGernade();
         Host.Step();
-        Assert.Equal(1f, pc.superMoveFiller.Value, 1);  // both bars count from the last start
-        Host.Run(30.1f);
+        Assert.Equal(0.5f, pc.superMoveFiller.Value, 1);  // each bar counts from its own start
+        Assert.Equal(1f, pc.superMoveFillerGernade.Value, 1);
+        Host.Run(15.1f);
+        Assert.True(pc.SuperButton.enabled && !pc.gernadeButton.enabled);
+        Host.Run(15);
         Assert.True(pc.SuperButton.enabled && pc.gernadeButton.enabled && pc.superMoveFillerGernade.Value == 0);
 
         pc.ThrowKnifeAnimation();
@@ -209,6 +212,9 @@ public class CombatTests : SceneTest
     {
         NPCScript guard = Guard(0, 3);
         Rig();
+        pc.playerThrowKnife.rocketConstant = Host.MakePrefab(new GameObject("knife", typeof(Rigidbody), typeof(KnifeController))).AddComponent<ConstantForce>();
+        pc.playerThrowKnife.playerControl = pc;
+        pc.playerThrowKnife.bulletSpeed = 10;
         pc.CheckEnemyInFront();
         Assert.Null(pc.knifeTarget);
         Host.Trigger(pc.checkEnemyInRange.gameObject, guard.gameObject);
@@ -216,9 +222,10 @@ public class CombatTests : SceneTest
         pc.CheckEnemyInFront();
         Assert.Null(pc.knifeTarget);
         Host.Trigger(pc.checkEnemyInRange.gameObject, guard.gameObject);
-        pc.CheckEnemyInFront();
+        pc.ThrowKnife();
         Assert.Same(guard.gameObject, pc.knifeTarget);
         Assert.Empty(pc.checkEnemyInRange.enemiesGameObjectList);
+        Assert.Equal(1f, Object.FindObjectOfType<ConstantForce>().relativeForce.z);  // a homing throw pushes as slowly as it flies
     }
 
     [Fact]

@@ -89,6 +89,7 @@ namespace JalriTec
         bool firing;
 
         public float time;
+        public float gernadeTime;
         public float knifeTime;
 
         public CNAbstractController MovementJoystick;
@@ -208,9 +209,8 @@ namespace JalriTec
             if (superMoveFillerGernade.Value != 0)
             {
 
-                // This reads the same `time` as the super bar. Whichever of SpecialAttack or
-                // ThrowGernade ran last sets the start of both countdowns.
-                float filler = 1 - ((Time.time - time) / CHANGE_TARGET_ANGLE_BUFFER);
+                // The grenade bar drains the same way from its own start, set by ThrowGernade.
+                float filler = 1 - ((Time.time - gernadeTime) / CHANGE_TARGET_ANGLE_BUFFER);
 
 
                 superMoveFillerGernade.Value = filler;
@@ -1022,7 +1022,7 @@ namespace JalriTec
                 m_Player.animator.SetBool(HashIDs.Gernade, true);
 
 
-                time = Time.time;
+                gernadeTime = Time.time;
             }
         }
 
@@ -1105,7 +1105,7 @@ namespace JalriTec
                 RaycastHit hit;
 
                 // Does the ray intersect any objects excluding the player layer
-                if (Physics.Raycast(playerThrowKnife.transform.position, checkEnemyInRange.enemiesGameObjectList[0].transform.position, out hit, Mathf.Infinity, layer))
+                if (Physics.Raycast(playerThrowKnife.transform.position, checkEnemyInRange.enemiesGameObjectList[0].transform.position - playerThrowKnife.transform.position, out hit, Mathf.Infinity, layer))
                 {
                     if (hit.collider.gameObject.tag.Equals("NPC"))
                     {
