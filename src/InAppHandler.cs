@@ -240,6 +240,7 @@ public class InAppHandler : MonoBehaviour
         Debug.Log("InAppHandler: purchaseSucceededEvent: " + purchase);
         InAppCompleted();
         InAppCompleted = delegate { };
+        InAppCanceled = delegate { };
         if (purchase.Equals(InAppID_Coins1))
         {
             Debug.Log("InAppHandler: purchase : smes0001");
@@ -385,6 +386,7 @@ public class InAppHandler : MonoBehaviour
         {
             InAppCanceled();
             InAppCanceled = delegate { };
+            InAppCompleted = delegate { };
         }
     }
 

@@ -495,14 +495,14 @@ public class MainMenu : MonoBehaviour
         else if (currentView == View.LEVELS)
         {
             LeanTween.rotateY(door, 0f, 1f);
-            currentView = View.START;
+            currentView = View.MODES;
             LevelsMain.MoveToPostion(1, false, 0, () => {
             });
             fightLevelScreen.MoveToPostion(1, false, 0, () => {
                 
             });
             SelectMode.MoveToPostion(0, false, .5f);
-            BackButton.MoveToPostion(1);
+            BackButton.MoveToPostion(0);
         }
         else if (currentView == View.MODES)
         {
@@ -587,6 +587,7 @@ public class MainMenu : MonoBehaviour
     void RateUsYES()
     {
         PreferenceManager.HasRatedUs = true;
+        RateUs.MoveToPostion(1);
         SetIgnoreInput(false);
         Application.OpenURL("market://details?id=com.example.app");
     }

@@ -1027,7 +1027,7 @@ public class PreferenceManager
 
     public void upgradeGrenadeGunRate(int pRate)
     {
-        setAirGunRate(Constants.currentSelectedGunRate, getGrenadeGunRate() + pRate);
+        setGrenadeGunRate(getGrenadeGunRate() + pRate);
     }
 
 
@@ -1448,12 +1448,12 @@ public class PreferenceManager
         // Each level past the table needs 1152 more than the gap before it. Example: the first new
         // limit is 2127234 + 64872 + 1152 = 2193258, a gap of 66024.
         int step = 1152;
-        // Past the table, the returned level counts up from 100, one step for each extrapolated
-        // limit that xp exceeds.
-        int reqLevel = 100;
+        // Past the table, the returned level counts up from the table's last level, one step for
+        // each extrapolated limit that xp exceeds.
+        int reqLevel = MAX_XP_VALS.Length - 1;
 
         // The test here is greater-than, so xp equal to a limit does not advance. xp 2127234
-        // returns 100 with limit 2127234, and xp 2127235 returns 101 with limit 2193258.
+        // returns 91 with limit 2127234, and xp 2127235 returns 92 with limit 2193258.
         while (xp > lastXpVal)
         {
             prev = lastXpVal;

@@ -103,6 +103,9 @@ public class MenuTests : SceneTest
     {
         Menu();
         Send("MainMenu", "OnPlayButtonPressed");
+        Send("Modes", "OnEscapePressed");
+        Send("MainMenu", "OnBackButtonPressed");
+        Assert.True(Shown(menu.SelectMode) && Shown(menu.BackButton) && !Shown(menu.LevelScreen));
         Send("MainMenu", "OnEnergyPressed");
         Send("MainMenu", "OnAdCashPressed");
         var iap = menu.IAPScreen.GetComponent<IAPScreenManager>();

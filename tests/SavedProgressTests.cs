@@ -11,7 +11,7 @@ public class SavedProgressTests : SceneTest
         Assert.Equal(1162, limit);
 
         PreferenceManager.setXP(2127235);
-        Assert.Equal(101, PreferenceManager.getXP_LEVEL(ref xp, ref limit));
+        Assert.Equal(92, PreferenceManager.getXP_LEVEL(ref xp, ref limit));
         Assert.Equal(2193258, limit);
     }
 
