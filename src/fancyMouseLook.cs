@@ -15,7 +15,7 @@ public class FancyMouseLook : MonoBehaviour
 		transform.Rotate(new Vector3(0, mouseAxis.x * sensitivity , 0) , Space.World);
 		
 		//adjust our rotation based on vertical mouse
-		transform.Rotate(new Vector3(mouseAxis.y * -sensitivity  , 0 , 0), Space.Self);
+		transform.Rotate(new Vector3(mouseAxis.y * (invert ? sensitivity : -sensitivity)  , 0 , 0), Space.Self);
 
 	}
 }

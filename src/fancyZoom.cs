@@ -15,7 +15,7 @@ public class FancyZoom : MonoBehaviour
 	void Update() 
 	{
 		//Get the mouse wheel value
-		float mouseWheel = Input.GetAxis ("Mouse ScrollWheel");
+		float mouseWheel = Input.GetAxis ("Mouse ScrollWheel") * (invert ? -1 : 1);
 
 		//Move the transform toward it’s zoomIn/zoomOut position, using 
 		//a speed that’s the formula in the next row down
@@ -23,7 +23,7 @@ public class FancyZoom : MonoBehaviour
 			transform.localPosition,      //The current position of the object
 			mouseWheel != 0 ? (mouseWheel > 0 ? zoomIn : zoomOut) : transform.localPosition, //zoomIn == positive, zoomOut == negative
 			//Speed:
-			sensitivity * Mathf.Abs(mouseWheel) * sensitivity);
+			sensitivity * Mathf.Abs(mouseWheel));
 	}
 
 	//Draw Gizmos when selected: this is optional, but it can help visualize your zoom positions in the editor
