@@ -19,7 +19,7 @@ public class Wallbreak : MonoBehaviour {
 	{
 		// This check runs before the decrement below. With strength 3, three hammer or rod hits
 		// reach 0, and the next collision of any kind releases the wall.
-		if (Wall_Strenght <= 0) 
+		if (Wall_Strenght <= 0 && enabled) 
 		{
 			gameObject.GetComponent<Rigidbody>().isKinematic=false;
 			GetComponent<Wallbreak> ().enabled=(false);
