@@ -55,7 +55,7 @@ public class HudScript : MonoBehaviour
         {
             timeToComplete = 0;
             levelCompleteScreen.SetActive(true);
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("Fight:Mission" + Constants.Selected_Level + ":" + GAManager.Success);
+            GAManager.Instance.LogDesignEvent("Fight:Mission" + Constants.Selected_Level + ":" + GAManager.Success);
             PreferenceManager.SetFightLevel(Mathf.Max(PreferenceManager.GetFightingLevel(), Constants.Selected_Level + 1));
         }
     }

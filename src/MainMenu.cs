@@ -108,7 +108,7 @@ public class MainMenu : MonoBehaviour
     }
 		#endregion
     void hideTapdaqAd() {
-		SingeltonBase<NORRELIATapdaqHandler>.Instance.CloseMenuAd();
+		NORRELIATapdaqHandler.Instance.CloseMenuAd();
 	}
 	void showTapdaqAd() {
 	}
@@ -147,7 +147,7 @@ public class MainMenu : MonoBehaviour
 		// When returning through Next, the splash event is not logged again and Start goes
 		// straight into play at the end.
 		if (!Constants.OnNextPressed) {
-			SingeltonBase<GAManager>.Instance.LogDesignEvent (GAManager.SplashStart + ":" + GAManager.MainMenuScreen);
+			GAManager.Instance.LogDesignEvent (GAManager.SplashStart + ":" + GAManager.MainMenuScreen);
 		}
 		Constants.reset();
 		reloadCash();		
@@ -185,7 +185,7 @@ public class MainMenu : MonoBehaviour
         PlayButton.SetActive(false);
 
         LeanTween.rotateZ(StoreScreen, 0f, .5f).setEase(LeanTweenType.easeOutBack);
-		SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.Store);
+		GAManager.Instance.LogDesignEvent(GAManager.Store);
     }
     /// <summary>
     /// Back presses are ignored for 0.9 seconds while the selection animation plays.
@@ -279,21 +279,21 @@ public class MainMenu : MonoBehaviour
             PreferenceManager.setFirstLaunch();
             Constants.Selected_Level = 1;
 			if (!Constants.OnNextPressed) {
-				SingeltonBase<GAManager>.Instance.LogDesignEvent ("PlayerCustomization:StartNow");
+				GAManager.Instance.LogDesignEvent ("PlayerCustomization:StartNow");
 			}
 			loadGameplayScene();
         }
         else
         {
 			if (!Constants.OnNextPressed) {
-				SingeltonBase<GAManager>.Instance.LogDesignEvent (GAManager.SplashStart+":"+GAManager.MainMenuScreen+":"+GAManager.PlayButtonMainMenu);
+				GAManager.Instance.LogDesignEvent (GAManager.SplashStart+":"+GAManager.MainMenuScreen+":"+GAManager.PlayButtonMainMenu);
 			}
             currentView = View.MODES;
             PlayButton.SetActive(false);
             SelectMode.MoveToPostion(0, false,.5f);
             BackButton.MoveToPostion(0, false,.5f);
         }
-		SingeltonBase<GAManager>.Instance.LogDesignEvent (GAManager.SplashStart+":"+GAManager.MainMenuScreen+":"+GAManager.PlayButtonMainMenu+":"+GAManager.LevelScreen);
+		GAManager.Instance.LogDesignEvent (GAManager.SplashStart+":"+GAManager.MainMenuScreen+":"+GAManager.PlayButtonMainMenu+":"+GAManager.LevelScreen);
 		Constants.OnNextPressed = false;
     }
 
@@ -316,7 +316,7 @@ public class MainMenu : MonoBehaviour
 			PreferenceManager.setCurrentLevel(Constants.Selected_Level);
 			loadGameplayScene();
 			
-			SingeltonBase<GAManager>.Instance.LogDesignEvent ("LevelSelection:Mission"+Constants.Selected_Level+"::UnlockLevelDialogBox:ad");
+			GAManager.Instance.LogDesignEvent ("LevelSelection:Mission"+Constants.Selected_Level+"::UnlockLevelDialogBox:ad");
 		}
 		else
 		{
@@ -347,22 +347,22 @@ public class MainMenu : MonoBehaviour
         // The event name is the flow string followed by BuyCash and 225000, e.g.
         // "<flow>:BuyCash225000".
         String gaString = Constants.IAPEventFlowString + ":" + GAManager.BuyCash + 225000;
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(gaString);
+        GAManager.Instance.LogDesignEvent(gaString);
 
-        InAppHandler.InAppCanceled += () => { SingeltonBase<GAManager>.Instance.LogDesignEvent(gaString + ":" + GAManager.Fail); };
+        InAppHandler.InAppCanceled += () => { GAManager.Instance.LogDesignEvent(gaString + ":" + GAManager.Fail); };
         InAppHandler.InAppCompleted += () => { };
-		SingeltonBase<GAManager>.Instance.LogDesignEvent ("LevelSelection:Mission"+Constants.Selected_Level+":inapp");
+		GAManager.Instance.LogDesignEvent ("LevelSelection:Mission"+Constants.Selected_Level+":inapp");
         InAppHandler.Purchase_Cash8();        
     }
 
     void PlayerInAppSelected()
     {
         String gaString = Constants.IAPEventFlowString + ":" + GAManager.BuyCash + 225000;
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(gaString);
+        GAManager.Instance.LogDesignEvent(gaString);
 
-        InAppHandler.InAppCanceled += () => { SingeltonBase<GAManager>.Instance.LogDesignEvent(gaString + ":" + GAManager.Fail); };
+        InAppHandler.InAppCanceled += () => { GAManager.Instance.LogDesignEvent(gaString + ":" + GAManager.Fail); };
         InAppHandler.InAppCompleted += () => { };
-		SingeltonBase<GAManager>.Instance.LogDesignEvent ("PlayerCustomization:UnlockAllPlayers:inapp");
+		GAManager.Instance.LogDesignEvent ("PlayerCustomization:UnlockAllPlayers:inapp");
         InAppHandler.Purchase_Cash9();      
     }
 
@@ -411,7 +411,7 @@ public class MainMenu : MonoBehaviour
 
     IEnumerator loadLevelAfterDelay()
     {
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(GAManager.SplashStart+":"+GAManager.MainMenuScreen+":"+GAManager.PlayButtonMainMenu+":"+GAManager.LevelScreen+":"+GAManager.Mission+Constants.Selected_Level);
+        GAManager.Instance.LogDesignEvent(GAManager.SplashStart+":"+GAManager.MainMenuScreen+":"+GAManager.PlayButtonMainMenu+":"+GAManager.LevelScreen+":"+GAManager.Mission+Constants.Selected_Level);
         // The fade is set to 5 seconds, but the scene loads after 2. The fighting mode has its own
         // scene, and every other mode shares one.
         fadeOverlay.StartFade(new Color(0, 0, 0, 1), 5);
@@ -434,7 +434,7 @@ public class MainMenu : MonoBehaviour
         hideTapdaqAd();
         SetIgnoreInput(true);
         Constants.IAPEventFlowString = GAManager.IAPScreen;
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(Constants.IAPEventFlowString);
+        GAManager.Instance.LogDesignEvent(Constants.IAPEventFlowString);
         isIAPView = true;
         IAPScreen.MoveToPostion(0, false, 0, () =>
         {
@@ -446,7 +446,7 @@ public class MainMenu : MonoBehaviour
     {
         SetIgnoreInput(true);
         Constants.IAPEventFlowString = GAManager.IAPScreen;
-        SingeltonBase<GAManager>.Instance.LogDesignEvent(Constants.IAPEventFlowString);
+        GAManager.Instance.LogDesignEvent(Constants.IAPEventFlowString);
         isIAPView = true;
         IAPScreen.MoveToPostion(0, false, 0, () =>
         {

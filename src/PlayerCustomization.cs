@@ -70,9 +70,9 @@ public class PlayerCustomization : MonoBehaviour
 
     public void OnCustomization()
     {
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("SplashStart:MainMenuScreen:PlayerCustomization:Start");
+        GAManager.Instance.LogDesignEvent("SplashStart:MainMenuScreen:PlayerCustomization:Start");
 		backGround.SetActive (true);
-        SingeltonBase<NORRELIATapdaqHandler>.Instance.CloseMenuAd();
+        NORRELIATapdaqHandler.Instance.CloseMenuAd();
         PlayButton.SetActive(false);
         topBar.SetActive(false);
         MainMenuEffect.SetActive(false);
@@ -98,7 +98,7 @@ public class PlayerCustomization : MonoBehaviour
 
     public void GoBackPressed()
     {
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerCustomization:Back");
+        GAManager.Instance.LogDesignEvent("PlayerCustomization:Back");
         playerCheck = true;
         Customization.MoveToPostion(1,false);
         PlayButton.SetActive(true);
@@ -110,15 +110,15 @@ public class PlayerCustomization : MonoBehaviour
 
     public void ShowAdButton()
     {
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerCustomization:ShowAd");
+        GAManager.Instance.LogDesignEvent("PlayerCustomization:ShowAd");
         if (TapdaqManager.IsRewardedAdLoaded)
         {
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerCustomization:ShowAd:Displayed");
-            SingeltonBase<TapdaqManager>.Instance.ShowRewardedVideo(playerUncliock);
+            GAManager.Instance.LogDesignEvent("PlayerCustomization:ShowAd:Displayed");
+            TapdaqManager.Instance.ShowRewardedVideo(playerUncliock);
         }
         else
         {
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerCustomization:ShowAd:NoInventory");
+            GAManager.Instance.LogDesignEvent("PlayerCustomization:ShowAd:NoInventory");
             adNotAvailable.gameObject.SetActive(true);
             adNotAvailable.MoveToPostion(0, false);
             // The notice hides itself after one second. The name string must match
@@ -134,8 +134,8 @@ public class PlayerCustomization : MonoBehaviour
     /// </summary>
     void playerUncliock (Tapdaq.TDVideoReward video)
     {
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerCustomization:UnlockPlayer:" + textureIndex);
-        SingeltonBase<TapdaqManager>.Instance.LoadAd(AdTypes.Rewarded);
+        GAManager.Instance.LogDesignEvent("PlayerCustomization:UnlockPlayer:" + textureIndex);
+        TapdaqManager.Instance.LoadAd(AdTypes.Rewarded);
 		if (textureIndex == 0) {
 			PreferenceManager.SetPlayer1 ();
 			AddBtn.SetActive (false);
@@ -238,7 +238,7 @@ public class PlayerCustomization : MonoBehaviour
 			MainPlayerMaterial.mainTexture = textureArray[index];
         } else
         {
-            SingeltonBase<GAManager>.Instance.LogDesignEvent("PlayerCustomization:CharacterSelect:" + selectedIndex);
+            GAManager.Instance.LogDesignEvent("PlayerCustomization:CharacterSelect:" + selectedIndex);
             MainPlayerMaterial.mainTexture = textureArray[ selectedIndex ];
             topBar.SetActive(true);
             PlayerParent.SetActive(false);

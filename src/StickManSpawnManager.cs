@@ -64,7 +64,7 @@ public class StickManSpawnManager : MonoBehaviour
     
    IEnumerator SpawnFightingLevel()
 	{
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("Fight:Mission" + Constants.Selected_Level + ":Start");
+        GAManager.Instance.LogDesignEvent("Fight:Mission" + Constants.Selected_Level + ":Start");
 		// Resources.Load returns null when the asset is missing, and the def access that follows
 		// then throws.
 		def = Resources.Load ("FightMode/Lvl" + Constants.Selected_Level, typeof(StickManSpawnDef)) as StickManSpawnDef;
@@ -264,7 +264,7 @@ public class StickManSpawnManager : MonoBehaviour
 	
 	IEnumerator EscapeAndRiotLevels()
 	{
-        SingeltonBase<GAManager>.Instance.LogDesignEvent("Escape:Mission" + Constants.Selected_Level + ":Start");
+        GAManager.Instance.LogDesignEvent("Escape:Mission" + Constants.Selected_Level + ":Start");
 		def = (StickManSpawnDef)Resources.Load 
 			("LevelDetails_StickMan/Lvl" + Constants.Selected_Level,
 			 typeof(StickManSpawnDef));
