@@ -123,7 +123,7 @@ public class MainMenu : MonoBehaviour
         }
     }
 
-		#region Main Function calling{using System;}
+		#region Main Function calling
     void Start()
     {        
 	    // Launch content is requested only once the tutorial has been played, which is recorded as
@@ -172,7 +172,7 @@ public class MainMenu : MonoBehaviour
     }
 		#endregion
 
-		#region STORE{using System;}
+		#region STORE
     void onStorePressed()
     {
         StorePrefab.GetComponent<NewStoreScript>().refreshItems();
@@ -207,7 +207,7 @@ public class MainMenu : MonoBehaviour
         yield return new WaitForSeconds(1);
         waitingBG.SetActive(false);
 	}
-		#region TotalRefreshtheNining{using System;}
+		#region Enable and Disable
     /// <summary>
     /// The static InAppHandler events are subscribed here and removed in OnDisable, so a disabled
     /// menu receives no purchase callbacks.
@@ -230,7 +230,7 @@ public class MainMenu : MonoBehaviour
     {
     }
 		#endregion
-		#region Storing/Reloading Money {using System;}
+		#region Storing/Reloading Money
     public void reloadCash()
     {
         coinCurrency.text = "" + PreferenceManager.getPlayerCoins();
@@ -238,7 +238,7 @@ public class MainMenu : MonoBehaviour
     }
 
 		#endregion
-		#region AdS{using System;}
+		#region AdS
     /// <summary>
     /// Only a true status changes the flag. False never sets AdsRemoved back.
     /// </summary>
@@ -262,7 +262,7 @@ public class MainMenu : MonoBehaviour
     }
 		#endregion
 
-		#region LEVELS{using System;}
+		#region LEVELS
     /// <summary>
     /// A first launch goes straight into level 1. Later launches open mode selection instead.
     /// OnNextPressed is cleared last because both branches read it.
@@ -341,7 +341,7 @@ public class MainMenu : MonoBehaviour
 			AdManager.ShowMopub();
 		}
 		#endregion
-		#region UselessIAPDumpStorage{using System;}
+		#region In-App Offers
     void AdOfferSelected()
     {
         // The event name is the flow string followed by BuyCash and 225000, e.g.
@@ -425,7 +425,7 @@ public class MainMenu : MonoBehaviour
         
     }
 
-    #region LevelPackStuff{using System;}
+    #region IAP Screen
     /// <summary>
     /// Input stays blocked while the IAP screen slides in and is released when the screen arrives.
     /// </summary>
