@@ -37,7 +37,7 @@ public class StickManSpawnManager : MonoBehaviour
 
         // Missions above 10 hide the escape checkpoint. SetPositions may still move it, but it
         // stays inactive.
-        if ((Constants.Selected_Level > 10))
+        if (Constants.Selected_Level > 10)
         {
             escapeCheckPoint.SetActive(false);
         }
@@ -122,7 +122,6 @@ public class StickManSpawnManager : MonoBehaviour
         spawnFireStuff();
 
 		SetPositions ();
-		GameObject player = GameObject.FindGameObjectWithTag (Constants.TAG_PLAYER_POSITION); 
 		
 		yield return new WaitForFixedUpdate();
 	}
@@ -159,10 +158,9 @@ public class StickManSpawnManager : MonoBehaviour
             for (int i = 0; i < def.PopUpDes.Length; i++)
             {
                 PopUpDes[i].GetComponent<HintDesc>().IsAcTive = true;
-                Color emission = new Color();
                 // StarsEarned picks the marker light colour: 1 gives HintColor[0], 3 gives
                 // HintColor[2]. Values outside 1..HintColor.Length throw, including 0.
-                emission = HintColor[def.PopUpDes[i].StarsEarned - 1];
+                Color emission = HintColor[def.PopUpDes[i].StarsEarned - 1];
 
 
                 PopUpDes[i].gameObject.GetComponentInChildren<Light>().color = emission;
@@ -213,43 +211,43 @@ public class StickManSpawnManager : MonoBehaviour
       // gives it a position.
       if (def.HammerPos)
       {
-       GameObject Item=  Instantiate(Hammer) as GameObject;
+       GameObject Item=  Instantiate(Hammer);
        Item.transform.position = def.HammerPos.position;
        Item.transform.rotation = def.HammerPos.rotation;
       }
         if (def.WrenchPos)
         {
-            GameObject Item= Instantiate(Wrench) as GameObject;
+            GameObject Item= Instantiate(Wrench);
             Item.transform.position = def.WrenchPos.position;
             Item.transform.rotation = def.WrenchPos.rotation;
         }
         if (def.File)
         {
-            GameObject Item = Instantiate(File) as GameObject;
+            GameObject Item = Instantiate(File);
             Item.transform.position = def.File.position;
             Item.transform.rotation = def.File.rotation;
         }
         if (def.GameCompleteObject)
         {
-            GameObject Item = Instantiate(GameComp) as GameObject;
+            GameObject Item = Instantiate(GameComp);
             Item.transform.position = def.GameCompleteObject.position;
             Item.transform.rotation = def.GameCompleteObject.rotation;
         }
         if (def.Key)
         {
-            GameObject Item = Instantiate(KeyPrefab) as GameObject;
+            GameObject Item = Instantiate(KeyPrefab);
             Item.transform.position = def.Key.position;
             Item.transform.rotation = def.Key.rotation;
         }
         if (def.MainSwitch)
         {
-            GameObject Item = Instantiate(MainSwitch) as GameObject;
+            GameObject Item = Instantiate(MainSwitch);
             Item.transform.position = def.MainSwitch.position;
             Item.transform.rotation = def.MainSwitch.rotation;
         }
         if (def.TelePort)
         {
-            GameObject Item = Instantiate(TelePort) as GameObject;
+            GameObject Item = Instantiate(TelePort);
             Item.transform.position = def.TelePort.position;
             Item.transform.rotation = def.TelePort.rotation;
         }
@@ -296,8 +294,7 @@ public class StickManSpawnManager : MonoBehaviour
 			
 			GameObject enemy = Instantiate (enemyPrefabList[
 			                                                
-			                                                def.positions[i].prefabID])
-				as GameObject;
+			                                                def.positions[i].prefabID]);
 
 			enemy.transform.position = def.positions[i].transform.position;
 			enemy.transform.rotation = def.positions[i].transform.rotation;
