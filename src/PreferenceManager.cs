@@ -820,7 +820,6 @@ public class PreferenceManager
     /// </summary>
     public static float getAirGunCapacity(int index)
     {
-        float f = PlayerPrefs.GetFloat(K_AirGunCapacity + index.ToString(), STATCONSTANTS.GunMinEngine[index]);              
         return PlayerPrefs.GetFloat(K_AirGunCapacity+index.ToString(), STATCONSTANTS.GunMinEngine[index]);
     }
 
@@ -920,7 +919,7 @@ public class PreferenceManager
     {
 
         // An unset weapon starts at GunMinArmor[index]; upgrades clamp to GunMaxArmor[index].
-        return PlayerPrefs.GetFloat(K_AirGunStability + index.ToString(), (float)STATCONSTANTS.GunMinArmor[index]);
+        return PlayerPrefs.GetFloat(K_AirGunStability + index.ToString(), STATCONSTANTS.GunMinArmor[index]);
     }
 
     public static void upgradeAirGunStability(int index, float pStability)
@@ -965,7 +964,7 @@ public class PreferenceManager
     public static float getAirGunDamage(int index)
     {
         // An unset weapon starts at GunMinDamage[index]; upgrades clamp to GunMaxDamage[index].
-        return PlayerPrefs.GetFloat(K_AirGunDamage + index.ToString(), (float)STATCONSTANTS.GunMinDamage[index]);
+        return PlayerPrefs.GetFloat(K_AirGunDamage + index.ToString(), STATCONSTANTS.GunMinDamage[index]);
     }
     
     public static void upgradeAirGunDamage(int index,float pDamage)
