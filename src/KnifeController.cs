@@ -61,10 +61,6 @@ public class KnifeController : MonoBehaviour {
     
     void OnCollisionEnter(Collision target)
 	{
-		// Takes the first contact point only.
-		ContactPoint contact = target.contacts [0];
-		Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
-		
 		if(target.gameObject.tag.Equals("NPC"))
 		{
             GameObject.Find("BulletImpactSound").GetComponent<AudioSource>().Play();

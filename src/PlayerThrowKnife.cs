@@ -43,7 +43,7 @@ public class PlayerThrowKnife : MonoBehaviour {
     public void ThrowKnife()
     {
        
-            GernadePrefab = (ConstantForce)Instantiate(rocketConstant, transform.position, transform.rotation);
+            GernadePrefab = Instantiate(rocketConstant, transform.position, transform.rotation);
             // Converts the yaw to radians; sin gives the x part and cos the z part of the forward
             // direction.
             float z = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.PI / 180);

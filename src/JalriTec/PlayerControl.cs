@@ -1108,7 +1108,7 @@ namespace JalriTec
                 {
                     if (hit.collider.gameObject.tag.Equals("NPC"))
                     {
-                        hit.collider.gameObject.gameObject.tag = "Untagged";
+                        hit.collider.gameObject.tag = "Untagged";
                         //get the closest object on path..
                         knifeTarget = checkEnemyInRange.enemiesGameObjectList[0];
 
@@ -1130,7 +1130,7 @@ namespace JalriTec
                 // A raycast that misses leaves hit.collider null.
                 if (hit.collider != null)
                 {
-                    hit.collider.gameObject.gameObject.tag = "Untagged";
+                    hit.collider.gameObject.tag = "Untagged";
                 }
                 //get the closest object on path..
 

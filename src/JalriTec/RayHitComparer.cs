@@ -21,10 +21,9 @@ namespace JalriTec
 		public int Compare (object x, object y)
 		{
 			RaycastHit hit1 = (RaycastHit)x;
-			float dl = hit1.distance;
 			RaycastHit hit2 = (RaycastHit)y;
 			
-			return dl.CompareTo(hit2.distance);
+			return hit1.distance.CompareTo(hit2.distance);
 		}
 		
 		#endregion		
