@@ -281,8 +281,7 @@ public class PlayerCustomization : MonoBehaviour
 		// pos must hold at least ten entries, one per skin, or the tween lookup throws.
 		LeanTween.moveLocal (PlayerParent, pos [index], 1f);
 		 
-		int value1 = ReturnPrefValue (index);
-		if (value1 == 1) {
+		if (ReturnPrefValue (index) == 1) {
 			SelectButton.SetActive (true);
 			AddBtn.SetActive (false);
 		} else {
@@ -301,8 +300,7 @@ public class PlayerCustomization : MonoBehaviour
 		index--;
         textureIndex--;
 		LeanTween.moveLocal (PlayerParent, pos [index], 1f);
-		int value1 = ReturnPrefValue (index);
-		if (value1 == 1) {
+		if (ReturnPrefValue (index) == 1) {
 			SelectButton.SetActive (true);
 			AddBtn.SetActive (false);
 		} else {

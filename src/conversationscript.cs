@@ -21,7 +21,7 @@ public class conversationscript : MonoBehaviour
         if (Message.Length > 0)
         {
             int i = 1;
-            float deltaForText = (5.0f / (float)Message.Length);
+            float deltaForText = (5.0f / Message.Length);
 
             while (i <= Message.Length)
             {
