@@ -523,12 +523,12 @@ public class MainMenu : MonoBehaviour
         isEnergyView = true;
         // Remaining seconds are shown in whole 600-second steps, rounded up. 1250 s gives 2 + 1 =
         // 3, and 0 s still shows 1.
-        int timetotalsec = (int)(EnergyManager.RemainingSeconds / 600f)+1;
-        energyTime.text = "" + timetotalsec;
-		energyFillButton.SetActive (EnergyManager.EnergyValue < 10);
+        int remainingSteps = (int)(EnergyManager.RemainingSeconds / EnergyManager.SecondsPerPoint)+1;
+        energyTime.text = "" + remainingSteps;
+		energyFillButton.SetActive (EnergyManager.EnergyValue < EnergyManager.MaxEnergy);
 		// An energy value of 10 is treated as full: the refill button is hidden and the time is
 		// blanked.
-		if (EnergyManager.EnergyValue==10) {
+		if (EnergyManager.EnergyValue==EnergyManager.MaxEnergy) {
 			energyFillText.text = "YOUR ENERGY IS CURRENTLY FULL";
 			energyTime.text = " ";
 		}
