@@ -1303,8 +1303,8 @@ namespace JalriTec
 
                     Vector3 direction = s.position - transform.position;
 
-                    bool sweepFix = _sweepTest(direction);
-                    if (sweepFix)
+                    bool pathBlocked = _sweepTest(direction);
+                    if (pathBlocked)
                     {
                         continue;
                     }
@@ -1349,8 +1349,8 @@ namespace JalriTec
                         continue;
                     }
 
-                    bool sweepFix = _sweepTest(direction);
-                    if (sweepFix)
+                    bool pathBlocked = _sweepTest(direction);
+                    if (pathBlocked)
                     {
                         continue;
                     }
@@ -1433,8 +1433,8 @@ namespace JalriTec
                     Vector3 direction = s.position - transform.position;
                     float dist = direction.sqrMagnitude;
 
-                    bool sweepFix = _sweepTest(direction);
-                    if (sweepFix)
+                    bool pathBlocked = _sweepTest(direction);
+                    if (pathBlocked)
                     {
                         continue;
                     }
@@ -1487,8 +1487,8 @@ namespace JalriTec
                             continue;
                         }
 
-                        bool sweepFix = _sweepTest(direction);
-                        if (sweepFix)
+                        bool pathBlocked = _sweepTest(direction);
+                        if (pathBlocked)
                         {
                             continue;
                         }
@@ -1851,16 +1851,16 @@ namespace JalriTec
                 return false;
             }
 
-            bool fix = false;
+            bool blocked = false;
 
             RaycastHit hit;
             float scalarDirection = direction.magnitude;
             if (attackSweepBody.SweepTest(direction.normalized, out hit, scalarDirection + 0.1f, QueryTriggerInteraction.Ignore))
             {
-                fix = true;
+                blocked = true;
             }
 
-            return fix;
+            return blocked;
         }
 
         void _breakFromLedge()
@@ -2078,12 +2078,12 @@ namespace JalriTec
             m_Player.character.turnTransformToDirection(m_MoveDirection);
             if (m_PrimaryTargetNPC != null)
             {
-                bool sweepFix = _sweepTest(m_Direction2target);
+                bool pathBlocked = _sweepTest(m_Direction2target);
                 bool targetInView = _targetInView(m_PrimaryTargetNPC, m_MoveDirection);
 
                 // Jump only when the target is inside the cone, the path is clear, and jumping is
                 // enabled.
-                if (targetInView && !sweepFix && enableJumpToTarget)
+                if (targetInView && !pathBlocked && enableJumpToTarget)
                 {
                     m_PrimaryTargetNPC.attack_start_notify(this, m_CurrentAttack);
                     _jumpToTarget();
@@ -2161,8 +2161,8 @@ namespace JalriTec
                 }
 
                 Vector3 direction = n.position - transform.position;
-                bool sweepFix = _sweepTest(direction);
-                if (sweepFix)
+                bool pathBlocked = _sweepTest(direction);
+                if (pathBlocked)
                 {
                     continue;
                 }
@@ -2252,8 +2252,8 @@ namespace JalriTec
                 }
 
                 Vector3 direction = n.position - transform.position;
-                bool sweepFix = _sweepTest(direction);
-                if (sweepFix)
+                bool pathBlocked = _sweepTest(direction);
+                if (pathBlocked)
                 {
                     continue;
                 }
@@ -2340,8 +2340,8 @@ namespace JalriTec
                 }
 
                 Vector3 direction = n.position - transform.position;
-                bool sweepFix = _sweepTest(direction);
-                if (sweepFix)
+                bool pathBlocked = _sweepTest(direction);
+                if (pathBlocked)
                 {
                     continue;
                 }
