@@ -14,8 +14,8 @@ public class PlayerThrowKnife : MonoBehaviour {
     public float damage;
     public float ammoCount; 
     
-    private ConstantForce GernadePrefab;
-    private KnifeController bullet;
+    private ConstantForce knife;
+    private KnifeController knifeController;
 
     public bool OverrideDamage;
 
@@ -43,11 +43,11 @@ public class PlayerThrowKnife : MonoBehaviour {
     public void ThrowKnife()
     {
        
-            GernadePrefab = Instantiate(rocketConstant, transform.position, transform.rotation);
+            knife = Instantiate(rocketConstant, transform.position, transform.rotation);
             // Converts the yaw to radians; sin gives the x part and cos the z part of the forward
             // direction.
-            float z = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.PI / 180);
-            float x1 = Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.PI / 180);
+            float forwardX = Mathf.Sin(transform.rotation.eulerAngles.y * Mathf.PI / 180);
+            float forwardZ = Mathf.Cos(transform.rotation.eulerAngles.y * Mathf.PI / 180);
 
         if (playerControl.knifeTarget != null)
         {
@@ -59,11 +59,11 @@ public class PlayerThrowKnife : MonoBehaviour {
         {
             bulletSpeed = 10;
         }
-        GernadePrefab.relativeForce = new Vector3(0, 0, bulletSpeed);
-        GernadePrefab.GetComponent<Rigidbody>().velocity = new Vector3(z * bulletSpeed, 0, x1 * bulletSpeed);
+        knife.relativeForce = new Vector3(0, 0, bulletSpeed);
+        knife.GetComponent<Rigidbody>().velocity = new Vector3(forwardX * bulletSpeed, 0, forwardZ * bulletSpeed);
 
-            bullet = GernadePrefab.gameObject.GetComponent<KnifeController>();
-            bullet.damage = damage;
+            knifeController = knife.gameObject.GetComponent<KnifeController>();
+            knifeController.damage = damage;
        
 
     }
