@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class MoveToIdlePosition : MonoBehaviour {
 
-    GameObject obj;
-    bool flag = true;
+    GameObject conversations;
+    bool walking = true;
 	void Start () {
-        obj = GameObject.FindGameObjectWithTag("Conversations");
+        conversations = GameObject.FindGameObjectWithTag("Conversations");
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        // A remaining distance under 0.3 counts as arrival. The flag makes the stop and the
+        // A remaining distance under 0.3 counts as arrival. Clearing walking makes the stop and the
         // conversation happen only once.
-        if (flag && gameObject.GetComponent<NavMeshAgent>().remainingDistance < 0.3f)
+        if (walking && gameObject.GetComponent<NavMeshAgent>().remainingDistance < 0.3f)
         {
             gameObject.GetComponent<Animator>().SetFloat("Translate", 0);
-            flag = false;
+            walking = false;
             Invoke("EnableConversation", 1f);
         }
 	}
@@ -23,7 +23,7 @@ public class MoveToIdlePosition : MonoBehaviour {
 
     void EnableConversation()
     {
-        obj.GetComponent<AnimateTweenUsingPositionArray>().MoveToPostion(0);
-        StartCoroutine(obj.GetComponent<conversationscript>().AnimateConversation());
+        conversations.GetComponent<AnimateTweenUsingPositionArray>().MoveToPostion(0);
+        StartCoroutine(conversations.GetComponent<conversationscript>().AnimateConversation());
     }
 }
