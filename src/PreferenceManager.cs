@@ -1358,12 +1358,12 @@ public class PreferenceManager
     /// </summary>
     public static bool ShouldShowLeaderboard()
     {
-        int num = PlayerPrefs.GetInt(LEADERBOARDCOUNT, 0);
+        int count = PlayerPrefs.GetInt(LEADERBOARDCOUNT, 0);
         // The increment is written before the comparison, but the check uses the count read before
         // it. Stored counts 0 to 4 return true, and 5 onward return false.
-        PlayerPrefs.SetInt(LEADERBOARDCOUNT, num + 1);
+        PlayerPrefs.SetInt(LEADERBOARDCOUNT, count + 1);
 
-        if (num < leaderboardShowCount)
+        if (count < leaderboardShowCount)
         {
             return true;
         }
