@@ -114,7 +114,7 @@ public class PlayerCustomization : MonoBehaviour
         if (TapdaqManager.IsRewardedAdLoaded)
         {
             GAManager.Instance.LogDesignEvent("PlayerCustomization:ShowAd:Displayed");
-            TapdaqManager.Instance.ShowRewardedVideo(playerUncliock);
+            TapdaqManager.Instance.ShowRewardedVideo(playerUnlock);
         }
         else
         {
@@ -132,7 +132,7 @@ public class PlayerCustomization : MonoBehaviour
     /// first so one is ready for the following unlock. Any textureIndex outside 0..9 unlocks
     /// nothing, but the flags after the chain are still set.
     /// </summary>
-    void playerUncliock (Tapdaq.TDVideoReward video)
+    void playerUnlock (Tapdaq.TDVideoReward video)
     {
         GAManager.Instance.LogDesignEvent("PlayerCustomization:UnlockPlayer:" + textureIndex);
         TapdaqManager.Instance.LoadAd(AdTypes.Rewarded);
