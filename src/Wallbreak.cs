@@ -22,7 +22,7 @@ public class Wallbreak : MonoBehaviour {
 		if (Wall_Strenght <= 0 && enabled) 
 		{
 			gameObject.GetComponent<Rigidbody>().isKinematic=false;
-			GetComponent<Wallbreak> ().enabled=(false);
+			GetComponent<Wallbreak> ().enabled=false;
 			GameObject.FindGameObjectWithTag ("CameraTutorial").GetComponent<tutorialScripts> ().finish_Rod_tutorial ();
 			GameObject.FindGameObjectWithTag ("CameraTutorial").GetComponent<tutorialScripts> ().finish_Hammer_tutorial ();
 		}
